@@ -517,9 +517,9 @@ public class BattleUIManager : MonoBehaviour {
         // items whose items_type is 2.
         if (d.itemId == -1 || d.itemId < 8001)
             return;
-        int t=items.Instance().getIntById(d.itemId.ToString(), "items_type");
+        int itemType=items.Instance().getIntById(d.itemId.ToString(), "items_type");
         string name = items.Instance().getById(d.itemId.ToString(), "items_name");
-        if (t != 2)
+        if (itemType != 2)
             return;
         GameObject go = ResoucesLoading.Instance.Instantiate(ResoucesLoading.ENEMY_SCORE, Vector3.zero, Quaternion.identity);
 		go.transform.SetParent(m_joyRoot);

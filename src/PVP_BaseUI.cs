@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Debugger;
 using pvp;
 using UnityEngine;
 using UnityEngine.UI;
-using com.synomex;
 using ProtoBuf;
 using LitJson;
 using SimpleJSON;

@@ -1,0 +1,4 @@
+/// <summary>The SkillConfig config table.</summary>
+public class SkillConfig : CsvTable<SkillConfig>
+{
+}

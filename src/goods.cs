@@ -1,0 +1,4 @@
+/// <summary>The goods config table.</summary>
+public class goods : CsvTable<goods>
+{
+}

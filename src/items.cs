@@ -1,0 +1,4 @@
+/// <summary>The items config table.</summary>
+public class items : CsvTable<items>
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>The level config table.</summary>
+public class level : CsvTable<level>
+{
+}

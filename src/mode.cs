@@ -1,0 +1,4 @@
+/// <summary>The mode config table.</summary>
+public class mode : CsvTable<mode>
+{
+}

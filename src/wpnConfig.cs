@@ -1,0 +1,4 @@
+/// <summary>The wpnConfig config table.</summary>
+public class wpnConfig : CsvTable<wpnConfig>
+{
+}
