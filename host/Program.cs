@@ -15,6 +15,7 @@ static class Program
 		var server = new GameServer.Server(HttpUtility.ServerUrl);
 		server.Start();
 		Console.WriteLine("game server stand-in at " + HttpUtility.ServerUrl);
+		Boot();
 		Console.WriteLine("ready");
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -42,11 +43,28 @@ static class Program
 		return 0;
 	}
 
+	/// <summary>The first scene's start-up: the save data is loaded.</summary>
+	static void Boot()
+	{
+		SaveManager save = SaveManager.Instance;
+		save.LoadModeData();
+		save.InitGoldenTimes();
+		save.LoadOnlineData();
+		save.loadSignInDate();
+		save.loadLuckBag();
+		save.loadWeaponData();
+		save.checkTodayDayOfYear();
+		Console.WriteLine("save data loaded: story level " + save.GetMaxLevel() + " unlocked, " + save.GetAllStarCount() + " stars");
+	}
+
 	static void Run(string[] words)
 	{
 		string arg = words.Length > 1 ? words[1] : string.Empty;
 		switch (words[0])
 		{
+			case "mode":
+				GlobalLevelData.Instance.SetModeType((EN_MODETYPE)Enum.Parse(typeof(EN_MODETYPE), arg));
+				break;
 			case "open":
 				Open(arg);
 				break;

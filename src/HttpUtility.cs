@@ -1,10 +1,23 @@
 using System;
+using System.Net.Http;
+using System.Text;
+using SimpleJSON;
 
 /// <summary>
-/// The game's HTTP client to its server.
+/// The game's HTTP client to its server. Requests are sent as they are made and the callback runs
+/// before the call returns: with the answer, or with a failure (null) when the server cannot be
+/// reached or refuses.
 /// </summary>
 public class HttpUtility
 {
+	private static readonly HttpUtility m_instance = new HttpUtility();
+	private readonly HttpClient m_client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+
+	public static HttpUtility Instance
+	{
+		get { return m_instance; }
+	}
+
 	/// <summary>The server's address: the GAME_SERVER setting, else the server on this machine.</summary>
 	public static string ServerUrl
 	{
@@ -12,6 +25,33 @@ public class HttpUtility
 		{
 			string url = Environment.GetEnvironmentVariable("GAME_SERVER");
 			return string.IsNullOrEmpty(url) ? "http://127.0.0.1:17900/" : url;
+		}
+	}
+
+	/// <summary>Posts JSON (or gets, when json is null) to a path of the server; the callback gets the JSON answer.</summary>
+	public void JsonRequest(string path, string json, Action<JSONNode> callback)
+	{
+		byte[] answer = Send(path, json == null ? null : new StringContent(json, Encoding.UTF8, "application/json"), out _);
+		callback(answer == null ? null : JSON.Parse(Encoding.UTF8.GetString(answer)));
+	}
+
+	private byte[] Send(string path, HttpContent content, out HttpResponseMessage response)
+	{
+		response = null;
+		try
+		{
+			var request = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, ServerUrl + path) { Content = content };
+			response = m_client.Send(request);
+			if (!response.IsSuccessStatusCode)
+			{
+				return null;
+			}
+			return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+		}
+		catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException)
+		{
+			UnityEngine.Debug.LogWarning("Server not reached: " + e.Message);
+			return null;
 		}
 	}
 }

@@ -288,7 +288,7 @@ public class SaveManager
 	public void ResetLuckValue (int type)
 	{
 		PlayerPrefs.SetFloat ("LuckyValue" + type.ToString (), 0);
-        PlayerPrefs.GetInt("GetFinalReward" + type.ToString (), 0);
+        PlayerPrefs.SetInt("GetFinalReward" + type.ToString (), 0);
 	}
 
 
@@ -396,10 +396,9 @@ public class SaveManager
 		InitModeData ();
 		for (int i=0; i<ModeCount; i++) {
 			int modeId = mode.Instance ().getInt (i, "ID");
-			// Loading stops at the first mode with no levels. Modes after it keep their freshly
-			// created zero arrays and are not read from prefs.
+			// A mode with no levels has nothing to load; the modes after it still load theirs.
 			if (ModeGroup [modeId].LevelCount <= 0) {
-				break;
+				continue;
 			}
 			for (int j=0; j<ModeGroup[modeId].LevelCount; j++) {
 				// Keys use the table row index i, not the mode ID. Reordering the mode table would
@@ -3705,11 +3704,11 @@ public class SaveManager
 
     public void SignInSystemInitData()
     {
-        // Initialisation writes 0, 0 and an empty time. GetSignInSystemTime then tries to parse
-        // that empty string, because the key now exists.
+        // Initialisation writes 0, 0 and the same 1970 time that GetSignInSystemTime gives for
+        // a missing key, so the reader can parse it.
         saveTurnChange (0);
         SaveSignInSystem(0);
-        SaveSignInSystemTime(string.Empty);
+        SaveSignInSystemTime(new DateTime(1970, 1, 1).ToString());
     }
     /// <summary>
     /// 储存周末翻倍签到时间

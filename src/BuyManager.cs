@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using GameDefine;
+
+/// <summary>
+/// The goods catalogue and purchases. Each kind's row in the goods table is named after the kind
+/// (its enum name, or its number for kinds without a name).
+/// </summary>
+public class BuyManager
+{
+	public enum EN_KindType
+	{
+		e_Null = 0,
+		e_SmallDiamond = 1,
+		e_BigDiamond = 2,
+		e_VeryBigDiamond = 3,
+		e_BigBigDiamond = 4,
+		e_SmallGold = 5,
+		e_BigGOld = 6,
+		e_VeryBigGold = 7,
+		e_BigBigGold = 8,
+		e_GoldLotteryOnce = 9,
+		e_GoldLotteryTen = 10,
+		e_DiamondLotteryOnce = 11,
+		e_DiamondLotteryTen = 12,
+		e_WelfareMonthCard = 20,
+		e_HonourMonthCard = 21,
+		e_GunExchange = 110,
+		e_LQExchange = 120,
+		e_GSExchange = 121,
+		e_FQExchange = 122,
+	}
+
+	/// <summary>A kind's catalogue entry: how it is shown, its prices, what it is paid in and what it gives.</summary>
+	public struct KindsInfo
+	{
+		public EN_KindType kindId;
+		public int showType;
+		public float goodPrice;
+		public float wechatPrice;
+		public float alipayPrice;
+		public EN_UnitType goodUnit;
+		public string preName;
+		public string decribe;
+		public string goodDes;
+		public List<ObjectInfo> objList;
+	}
+
+	private static BuyManager m_instance;
+
+	public static BuyManager GetInstance()
+	{
+		if (m_instance == null)
+		{
+			m_instance = new BuyManager();
+		}
+		return m_instance;
+	}
+
+	public EN_KindType CurBuyKindType;
+
+	public KindsInfo GetKindsById(EN_KindType kind)
+	{
+		string id = kind.ToString();
+		goods table = goods.Instance();
+		var info = new KindsInfo
+		{
+			kindId = kind,
+			showType = table.getIntById(id, "showType"),
+			preName = table.getById(id, "pre_name"),
+			goodPrice = table.getFloatById(id, "price"),
+			wechatPrice = table.getFloatById(id, "wechat_price"),
+			alipayPrice = table.getFloatById(id, "alipay_price"),
+			goodUnit = (EN_UnitType)table.getIntById(id, "unit"),
+			decribe = table.getById(id, "describe"),
+			goodDes = table.getById(id, "goods_des"),
+			objList = new List<ObjectInfo>(),
+		};
+		for (int i = 1; table.getIntById(id, "object_ID_" + i) != -1; i++)
+		{
+			info.objList.Add(new ObjectInfo
+			{
+				objectType = (EN_ObjectType)table.getIntById(id, "object_type_" + i),
+				objectId = table.getIntById(id, "object_ID_" + i),
+				objectNum = table.getIntById(id, "object_nub_" + i),
+			});
+		}
+		return info;
+	}
+
+	/// <summary>Whether the player has bought this kind before, from the saved buy counts.</summary>
+	public bool IsHavedByKindId(EN_KindType kind)
+	{
+		return SaveManager.Instance.LoadSGoodById((int)kind).m_count > 0;
+	}
+}

@@ -1,0 +1,44 @@
+using GameDefine;
+
+/// <summary>
+/// The player's currencies and weapons, read from and written to the save (SaveManager's player
+/// info) each time, so every screen sees the same values.
+/// </summary>
+public class PlayerDataManager
+{
+	private static PlayerDataManager m_instance;
+
+	public static PlayerDataManager GetInstance()
+	{
+		if (m_instance == null)
+		{
+			m_instance = new PlayerDataManager();
+		}
+		return m_instance;
+	}
+
+	public int Diamonds
+	{
+		get { return SaveManager.Instance.LoadPlayerInfo().m_Diamonds; }
+	}
+
+	/// <summary>Adds delta diamonds (a negative delta spends them); refused when the player would go below zero.</summary>
+	public bool DiamondsChange(int delta)
+	{
+		P_PlayerInfo info = SaveManager.Instance.LoadPlayerInfo();
+		if (info.m_Diamonds + delta < 0)
+		{
+			return false;
+		}
+		info.m_Diamonds += delta;
+		SaveManager.Instance.SavePlayerInfo(info);
+		return true;
+	}
+
+	public void GoldChange(int delta)
+	{
+		P_PlayerInfo info = SaveManager.Instance.LoadPlayerInfo();
+		info.m_GoldMoney += delta;
+		SaveManager.Instance.SavePlayerInfo(info);
+	}
+}

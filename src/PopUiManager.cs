@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Opens and closes the game's pop-ups: each is a layout under Resources/popui, put in the scene
+/// on top of the screen.
+/// </summary>
+public class PopUiManager
+{
+	private static PopUiManager m_instance;
+
+	public static PopUiManager GetInstance()
+	{
+		if (m_instance == null)
+		{
+			m_instance = new PopUiManager();
+		}
+		return m_instance;
+	}
+
+	private GameObject Open(string name)
+	{
+		GameObject go = (GameObject)Object.Instantiate(Resources.Load("popui/" + name));
+		go.name = name;
+		return go;
+	}
+
+	public void RemovePopUI(GameObject go)
+	{
+		Object.Destroy(go);
+	}
+}

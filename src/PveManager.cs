@@ -1,0 +1,8 @@
+/// <summary>The PvE dungeons.</summary>
+public class PveManager
+{
+	/// <summary>A PvE dungeon, by number.</summary>
+	public enum Checkpoint
+	{
+	}
+}
