@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +13,7 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	protected readonly string PrefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+	private GameServer.Server m_server;
 
 	protected GameTest()
 	{
@@ -35,8 +38,27 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.Reload();
 	}
 
+	/// <summary>Starts the game server stand-in on a free loopback port and points the game at it.</summary>
+	protected GameServer.Server StartServer(string stateFile = null)
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		string url = "http://127.0.0.1:" + port + "/";
+		m_server = new GameServer.Server(url, stateFile);
+		m_server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", url);
+		return m_server;
+	}
+
 	public virtual void Dispose()
 	{
+		if (m_server != null)
+		{
+			m_server.Stop();
+			Environment.SetEnvironmentVariable("GAME_SERVER", null);
+		}
 		PlayerLoop.Reset();
 		File.Delete(PrefsFile);
 	}
