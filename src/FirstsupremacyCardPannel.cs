@@ -112,7 +112,7 @@ public class FirstsupremacyCardPannel : MonoBehaviour
         this.m_fSSubscibeBB.gameObject.SetActive(false);
         this.m_fSGetAward_grayBB.gameObject.SetActive(true);
         DateTime Time = GlobalData.CurrentTime;
-        MonthCardMag.Internals.SaveCommonCmccR(Time.ToString());
+        MonthCardMag.Internals.SaveSupremeCmccR(Time.ToString());
         PopUiManager.GetInstance().ShowMonthCardAward("开通至尊月卡成功，获得首次开通奖励", m_monthCardFirststruct, m_monthCardEveryDayAwardList);
         for (int i = 0; i < m_monthCardEveryDayAwardList.Count; i++)
         {

@@ -183,7 +183,7 @@ public class MonthCardMag : PopGiftManager
         
         // Each reward slot is read from columns with the same suffix (type1/id1/num1/name1);
         // adding a slot means reading another set of suffixed columns.
-        m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(EN_MonthCardType.EN_COMMONCMCC.ToString(), "items_type1");
+        m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
         m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
@@ -239,7 +239,7 @@ public class MonthCardMag : PopGiftManager
 
         m_monthFirstCEveryCardStruct = new MonthCard();
 
-        m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(EN_MonthCardType.EN_COMMONCMCC.ToString(), "items_type1");
+        m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
         m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
@@ -263,10 +263,10 @@ public class MonthCardMag : PopGiftManager
         m_FSMonthCardObjectList = new List<MonthCard>();
 
         m_monthFirstSEveryCardStruct = new MonthCard();
-        m_monthFirstSEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(EN_MonthCardType.EN_SUPREMACYCMCC.ToString(), "items_type1");
+        m_monthFirstSEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_SUPREMACYCMCC).ToString(), "items_type1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_SUPREMACYCMCC).ToString(), "items_id1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_SUPREMACYCMCC).ToString(), "items_num1");
-        m_monthFirstSEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
+        m_monthFirstSEveryCardStruct.monthObjectName = month_card.Instance().getById(((int)EN_MonthCardType.EN_SUPREMACYCMCC).ToString(), "items_name1");
         m_FSMonthCardObjectList.Add(m_monthFirstSEveryCardStruct);
 
         m_monthFirstSEveryCardStruct = new MonthCard();
@@ -316,7 +316,7 @@ public class MonthCardMag : PopGiftManager
 
         m_monthFirstSEveryCardStruct = new MonthCard();
 
-        m_monthFirstSEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(EN_MonthCardType.EN_COMMONCMCC.ToString(), "items_type1");
+        m_monthFirstSEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
         m_monthFirstSEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");

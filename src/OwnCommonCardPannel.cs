@@ -100,12 +100,13 @@ public class OwnCommonCardPannel : MonoBehaviour
     void mReset()
     {
         m_monthCardEveryDayAwardList = MonthCardMag.Internals.GetEverydayAward();
+        mEveryDayAward();
 
         // 按钮状态。
         DateTime curTime = GlobalData.CurrentTime;
-        // The result is passed straight to setGetAwardBtnState, where true shows the gray button
-        // and hides the claim button.
-        setGetAwardBtnState(MonthCardMag.Internals.IsCommonSetLastSign(curTime));
+        // Negated: setGetAwardBtnState(true) shows the gray button, so a claim that is due shows
+        // the claim button.
+        setGetAwardBtnState(!MonthCardMag.Internals.IsCommonSetLastSign(curTime));
     }
 
     void mEveryDayAward()

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Opens and closes the game's pop-ups: each is a layout under Resources/popui, put in the scene
@@ -22,6 +24,35 @@ public class PopUiManager
 		GameObject go = (GameObject)Object.Instantiate(Resources.Load("popui/" + name));
 		go.name = name;
 		return go;
+	}
+
+	/// <summary>
+	/// The month card's award pop-up: the message, then the first-time reward and the daily
+	/// rewards, each in a cell cloned from the pop-up's template cell.
+	/// </summary>
+	public void ShowMonthCardAward(string message, MonthCardMag.MonthCard first, List<MonthCardMag.MonthCard> everyDay)
+	{
+		Transform pop = Open("MonthCardAward").transform;
+		pop.Find("MessageText").GetComponent<Text>().text = message;
+		GameObject template = pop.Find("Grid/EverydayPrizeItem").gameObject;
+		List<MonthCardMag.MonthCard> awards = new List<MonthCardMag.MonthCard>();
+		awards.Add(first);
+		awards.AddRange(everyDay);
+		foreach (MonthCardMag.MonthCard award in awards)
+		{
+			GameObject cell = Object.Instantiate(template);
+			cell.transform.SetParent(template.transform.parent);
+			cell.SetActive(true);
+			EverydayPrizeItem item = cell.GetComponent<EverydayPrizeItem>();
+			item.zAwake();
+			item.mReset(award);
+		}
+	}
+
+	/// <summary>The month card's message pop-up (FailDredgeMonth) showing the given text.</summary>
+	public void ShowFailMonthCardAward(string message)
+	{
+		Open("FailDredgeMonth").GetComponent<FailDredgeMonth>().mReset(message);
 	}
 
 	public void RemovePopUI(GameObject go)
