@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,25 +7,9 @@ using Xunit;
 /// <summary>The month-card board, its subscribe and claim panels, their cells and pop-ups.</summary>
 public class MonthCardTests : GameTest
 {
-	private readonly string m_oldServer = Environment.GetEnvironmentVariable("GAME_SERVER");
-	private readonly GameServer.Server m_server;
-
 	public MonthCardTests()
 	{
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-		probe.Stop();
-		m_server = new GameServer.Server(url, null);
-		m_server.Start();
-		Environment.SetEnvironmentVariable("GAME_SERVER", url);
-	}
-
-	public override void Dispose()
-	{
-		m_server.Stop();
-		Environment.SetEnvironmentVariable("GAME_SERVER", m_oldServer);
-		base.Dispose();
+		StartServer();
 	}
 
 	private static Transform OpenBoard()
