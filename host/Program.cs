@@ -9,10 +9,13 @@ using UnityEngine.UI;
 
 static class Program
 {
+	static GameServer.Server s_server;
+
 	static int Main()
 	{
 		Console.OutputEncoding = Encoding.UTF8;
 		var server = new GameServer.Server(HttpUtility.ServerUrl);
+		s_server = server;
 		server.Start();
 		Console.WriteLine("game server stand-in at " + HttpUtility.ServerUrl);
 		Boot();
@@ -68,8 +71,18 @@ static class Program
 			case "open":
 				Open(arg);
 				break;
+			case "pvp":
+				Pvp();
+				break;
+			case "stop":
+				s_server.Stop();
+				Console.WriteLine("game server stand-in stopped");
+				break;
 			case "click":
 				Click(arg);
+				break;
+			case "type":
+				GameObject.Find(arg).GetComponent<InputField>().text = words.Length > 2 ? words[2] : string.Empty;
 				break;
 			case "send":
 				Send(words);
@@ -90,16 +103,38 @@ static class Program
 	}
 
 	/// <summary>Puts a layout into the scene under its own name, as a scene would hold it.</summary>
-	static void Open(string path)
+	static GameObject Open(string path)
 	{
 		GameObject template = Resources.Load(path) as GameObject;
 		if (template == null)
 		{
 			Console.WriteLine("no layout " + path);
-			return;
+			return null;
 		}
 		GameObject go = UnityEngine.Object.Instantiate(template);
 		go.name = template.name;
+		return go;
+	}
+
+	/// <summary>
+	/// What the menu does to open the PvP lobby: asks the server for the saved player's (PlayerPrefs
+	/// "UID") state, puts the lobby (inactive in its layout) into the scene, initialises it with the
+	/// answer and shows it; PVP_BaseUI needs Init before its OnEnable.
+	/// </summary>
+	static void Pvp()
+	{
+		var req = new pvp.GetPlayerStateReq { player = new pvp.UserInfo { uid = SaveManager.Instance.GetUID() } };
+		HttpUtility.Instance.HttpRequest(HttpBaseCmd.Cmd, false, true, pvp.CmdCode.getPlayerStateReq, req, (cmd, content) =>
+		{
+			if (cmd != pvp.CmdCode.getPlayerStateRes)
+			{
+				Console.WriteLine("no PvP state for uid " + req.player.uid);
+				return;
+			}
+			GameObject lobby = Open("pvp/PVP_BaseUI");
+			lobby.GetComponent<PVP_BaseUI>().Init(ProtoBuf.Serializer.Deserialize<pvp.GetPlayerStateRes>(new System.IO.MemoryStream(content)));
+			lobby.SetActive(true);
+		});
 	}
 
 	static void Click(string path)

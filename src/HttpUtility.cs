@@ -1,6 +1,9 @@
 using System;
+using System.Buffers.Binary;
+using System.IO;
 using System.Net.Http;
 using System.Text;
+using ProtoBuf;
 using SimpleJSON;
 
 /// <summary>
@@ -33,6 +36,39 @@ public class HttpUtility
 	{
 		byte[] answer = Send(path, json == null ? null : new StringContent(json, Encoding.UTF8, "application/json"), out _);
 		callback(answer == null ? null : JSON.Parse(Encoding.UTF8.GetString(answer)));
+	}
+
+	/// <summary>
+	/// Posts a pvp message to the baseCmd path of the server: its command code (4 bytes, big-endian),
+	/// then the message serialized. The callback gets the answer's command code and message bytes,
+	/// framed the same way, or 0 and null when the server cannot be reached or refuses.
+	/// Requests here wait for their answer, so showLoading has no waiting screen to show; showError
+	/// logs a failure as an error rather than a warning.
+	/// </summary>
+	public void HttpRequest(HttpBaseCmd baseCmd, bool showLoading, bool showError, uint cmd, object req, Action<uint, byte[]> callback)
+	{
+		var body = new MemoryStream();
+		byte[] code = new byte[4];
+		BinaryPrimitives.WriteUInt32BigEndian(code, cmd);
+		body.Write(code, 0, 4);
+		Serializer.NonGeneric.Serialize(body, req);
+		HttpResponseMessage response;
+		byte[] answer = Send(baseCmd.ToString().ToLower(), new ByteArrayContent(body.ToArray()), out response);
+		if (answer == null || answer.Length < 4)
+		{
+			string message = "Request " + cmd + " failed" + (response == null ? "" : ": " + (int)response.StatusCode);
+			if (showError)
+			{
+				UnityEngine.Debug.LogError(message);
+			}
+			else
+			{
+				UnityEngine.Debug.LogWarning(message);
+			}
+			callback(0, null);
+			return;
+		}
+		callback(BinaryPrimitives.ReadUInt32BigEndian(answer), answer[4..]);
 	}
 
 	private byte[] Send(string path, HttpContent content, out HttpResponseMessage response)

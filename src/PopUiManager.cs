@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Opens and closes the game's pop-ups: each is a layout under Resources/popui, put in the scene
@@ -6,6 +7,15 @@ using UnityEngine;
 /// </summary>
 public class PopUiManager
 {
+	/// <summary>The pop-ups; each opens the layout popui/&lt;name without "e_"&gt;.</summary>
+	public enum EN_PopType
+	{
+		e_DivisionUpdate,
+		e_NikeName,
+		e_WeaponComposition,
+		e_CustomDialog,
+	}
+
 	private static PopUiManager m_instance;
 
 	public static PopUiManager GetInstance()
@@ -22,6 +32,28 @@ public class PopUiManager
 		GameObject go = (GameObject)Object.Instantiate(Resources.Load("popui/" + name));
 		go.name = name;
 		return go;
+	}
+
+	// The flag and the number that the callers pass along with a pop-up type have no part in this
+	// build (the pop-ups here are plain layouts on top of the screen, offering no gift); they are
+	// accepted as the callers pass them.
+
+	/// <summary>Opens a pop-up with the text its layout holds.</summary>
+	public void ShowPopUI(EN_PopType type, bool flag)
+	{
+		Open(type.ToString().Substring(2));
+	}
+
+	/// <summary>Opens a pop-up showing a message in its Text.</summary>
+	public void ShowPresentPopUI(EN_PopType type, string text, bool flag, int number)
+	{
+		Open(type.ToString().Substring(2)).transform.Find("Text").GetComponent<Text>().text = text;
+	}
+
+	/// <summary>Opens the network error pop-up with the failure's status code.</summary>
+	public void ShowNetError(int code)
+	{
+		Open("NetError").transform.Find("Text").GetComponent<Text>().text = "网络错误 (" + code + ")";
 	}
 
 	public void RemovePopUI(GameObject go)
