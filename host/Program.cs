@@ -68,6 +68,9 @@ static class Program
 			case "open":
 				Open(arg);
 				break;
+			case "gift":
+				PresentModel.ShowAndCreate((BuyManager.EN_KindType)Enum.Parse(typeof(BuyManager.EN_KindType), arg));
+				break;
 			case "click":
 				Click(arg);
 				break;

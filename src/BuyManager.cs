@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GameDefine;
+using UnityEngine;
 
 /// <summary>
 /// The goods catalogue and purchases. Each kind's row in the goods table is named after the kind
@@ -25,9 +26,15 @@ public class BuyManager
 		e_WelfareMonthCard = 20,
 		e_HonourMonthCard = 21,
 		e_GunExchange = 110,
+		/// <summary>The gun exchanges that e_GunExchange picks among, one a weapon slot.</summary>
+		e_GunExchangeSlot1 = 112,
+		e_GunExchangeSlot2 = 113,
+		e_GunExchangeSlot3 = 114,
 		e_LQExchange = 120,
 		e_GSExchange = 121,
 		e_FQExchange = 122,
+		/// <summary>Honour shop goods: the shop's goods ids are these kinds.</summary>
+		e_HonorGun = 201,
 	}
 
 	/// <summary>A kind's catalogue entry: how it is shown, its prices, what it is paid in and what it gives.</summary>
@@ -57,6 +64,9 @@ public class BuyManager
 	}
 
 	public EN_KindType CurBuyKindType;
+
+	/// <summary>The kind whose payment answer is awaited from the payment SDK.</summary>
+	private EN_KindType m_returnBuy = EN_KindType.e_Null;
 
 	public KindsInfo GetKindsById(EN_KindType kind)
 	{
@@ -91,5 +101,65 @@ public class BuyManager
 	public bool IsHavedByKindId(EN_KindType kind)
 	{
 		return SaveManager.Instance.LoadSGoodById((int)kind).m_count > 0;
+	}
+
+	/// <summary>The kind whose prices an exchange kind takes (the goods table's oppsite_id).</summary>
+	public EN_KindType GetOppsiteID(EN_KindType kind)
+	{
+		return (EN_KindType)goods.Instance().getIntById(kind.ToString(), "oppsite_id");
+	}
+
+	/// <summary>The payment SDK's id of a kind: its number.</summary>
+	public string GetBuyIdBuKindId(EN_KindType kind)
+	{
+		return ((int)kind).ToString();
+	}
+
+	/// <summary>
+	/// Buys a kind with money: the payment SDK is asked for the kind's price on the channel (an
+	/// exchange kind's price is its counterpart's); when it answers paid, the kind's objects are
+	/// granted and BUYSTATE is sent.
+	/// </summary>
+	public void ShopBuy(EN_KindType kind, string posId, EN_PAYMENT payment)
+	{
+		EN_KindType priced = GetOppsiteID(kind);
+		KindsInfo info = GetKindsById((int)priced > 0 ? priced : kind);
+		float price = info.goodPrice;
+		if (payment == EN_PAYMENT.Alipay)
+		{
+			price = info.alipayPrice;
+		}
+		else if (payment == EN_PAYMENT.Wechat)
+		{
+			price = info.wechatPrice;
+		}
+		m_returnBuy = kind;
+		NewPayManager.Instance.Pay(GetBuyIdBuKindId(kind), price, posId, payment, OnPayReturn);
+	}
+
+	private void OnPayReturn(bool paid)
+	{
+		EN_KindType kind = m_returnBuy;
+		m_returnBuy = EN_KindType.e_Null;
+		if (!paid || kind == EN_KindType.e_Null)
+		{
+			Debug.Log("buy " + kind + " not paid");
+			return;
+		}
+		AddObject(kind, DataReportManager.EN_ITEMSOURCE.ITEM_SHOP);
+		vp_GlobalEvent.Send(EventName.BUYSTATE);
+	}
+
+	/// <summary>Grants a bought kind's objects and counts the buy in the save.</summary>
+	public void AddObject(EN_KindType kind, DataReportManager.EN_ITEMSOURCE source)
+	{
+		AddObjectManager.Instance.AddObjectByObjectInfoList(GetKindsById(kind).objList, (int)source);
+		SaveManager.Instance.RecodeBuyCount(SaveManager.Instance.LoadSGoodById((int)kind), 1);
+	}
+
+	/// <summary>Forgets a payment still awaited, so a late answer grants nothing.</summary>
+	public void ClearReturnBuy()
+	{
+		m_returnBuy = EN_KindType.e_Null;
 	}
 }

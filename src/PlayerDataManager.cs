@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GameDefine;
 
 /// <summary>
@@ -15,6 +16,28 @@ public class PlayerDataManager
 			m_instance = new PlayerDataManager();
 		}
 		return m_instance;
+	}
+
+	/// <summary>One of the player's three weapon slots, with the gun record of its weapon (null when none).</summary>
+	public class WeaponSlot
+	{
+		public GunData gunData;
+	}
+
+	/// <summary>The three weapon slots from the save's weapon records, each with its weapon's gun record.</summary>
+	public WeaponSlot[] m_weaponData
+	{
+		get
+		{
+			P_WeaponData[] weapons = SaveManager.Instance.LoadWeapondata();
+			List<GunData> guns = SaveManager.Instance.LoadGunData();
+			WeaponSlot[] slots = new WeaponSlot[weapons.Length];
+			for (int i = 0; i < weapons.Length; i++)
+			{
+				slots[i] = new WeaponSlot { gunData = guns.Find(g => g.WeaponID == weapons[i].m_weaponID) };
+			}
+			return slots;
+		}
 	}
 
 	public int Diamonds

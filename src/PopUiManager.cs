@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Opens and closes the game's pop-ups: each is a layout under Resources/popui, put in the scene
@@ -27,5 +28,19 @@ public class PopUiManager
 	public void RemovePopUI(GameObject go)
 	{
 		Object.Destroy(go);
+	}
+
+	/// <summary>The diamond offer, shown when a price of cost diamonds could not be paid.</summary>
+	public void ShowDiamondGift(int cost)
+	{
+		GameObject go = Open("DiamondGift");
+		go.transform.Find("CostText").GetComponent<Text>().text = cost.ToString();
+	}
+
+	/// <summary>The honour offer; what it sells is reported from source.</summary>
+	public void ShowHonorGift(DataReportManager.EN_ITEMSOURCE source)
+	{
+		DataReportManager.instance.POP_PLACE = source;
+		Open("HonorGift");
 	}
 }
