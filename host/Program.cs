@@ -78,6 +78,9 @@ static class Program
 				s_server.Stop();
 				Console.WriteLine("game server stand-in stopped");
 				break;
+			case "gift":
+				PresentModel.ShowAndCreate((BuyManager.EN_KindType)Enum.Parse(typeof(BuyManager.EN_KindType), arg));
+				break;
 			case "click":
 				Click(arg);
 				break;

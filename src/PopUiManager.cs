@@ -90,4 +90,18 @@ public class PopUiManager
 	{
 		Object.Destroy(go);
 	}
+
+	/// <summary>The diamond offer, shown when a price of cost diamonds could not be paid.</summary>
+	public void ShowDiamondGift(int cost)
+	{
+		GameObject go = Open("DiamondGift");
+		go.transform.Find("CostText").GetComponent<Text>().text = cost.ToString();
+	}
+
+	/// <summary>The honour offer; what it sells is reported from source.</summary>
+	public void ShowHonorGift(DataReportManager.EN_ITEMSOURCE source)
+	{
+		DataReportManager.instance.POP_PLACE = source;
+		Open("HonorGift");
+	}
 }
