@@ -41,4 +41,13 @@ public class PlayerDataManager
 		info.m_GoldMoney += delta;
 		SaveManager.Instance.SavePlayerInfo(info);
 	}
+
+	/// <summary>Whether the player is in a battle; the battle's start sets it.</summary>
+	public bool m_isInBattle;
+
+	/// <summary>The battle is left: the player is no longer in it.</summary>
+	public void BattleOver()
+	{
+		m_isInBattle = false;
+	}
 }

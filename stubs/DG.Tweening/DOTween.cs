@@ -180,8 +180,12 @@ namespace DG.Tweening
 
 		public static Tweener DOText(this Text target, string endValue, float duration)
 		{
-			return DOTween.Play(new Tweener(target, duration, () => { },
-				t => target.text = endValue.Substring(0, (int)(endValue.Length * t))));
+			string from = string.Empty;
+			return DOTween.Play(new Tweener(target, duration, () => from = target.text, t =>
+			{
+				int n = (int)(endValue.Length * t);
+				target.text = endValue.Substring(0, n) + (from.Length > n ? from.Substring(n) : string.Empty);
+			}));
 		}
 	}
 }

@@ -6,13 +6,21 @@ namespace UnityEngine.UI
 {
 	public class Text : MonoBehaviour
 	{
-		public string text = string.Empty;
+		private string m_Text = string.Empty;
 		public Color color = Color.white;
+
+		/// <summary>As in the engine, a null text is kept as an empty one.</summary>
+		public string text
+		{
+			get { return m_Text; }
+			set { m_Text = value ?? string.Empty; }
+		}
 	}
 
 	public class Image : MonoBehaviour
 	{
 		public Sprite sprite;
+		public float fillAmount = 1f;
 
 		/// <summary>Sizes the image to its sprite; there is no size to set in the stand-in.</summary>
 		public void SetNativeSize()
