@@ -22,6 +22,7 @@ public class PopGiftManager
 
 	private static PopGiftManager internals;
 
+	/// <summary>Created on first access; assigning null makes the next read build a fresh manager.</summary>
 	public static PopGiftManager Internals
 	{
 		get
@@ -31,6 +32,10 @@ public class PopGiftManager
 				internals = new PopGiftManager();
 			}
 			return internals;
+		}
+		set
+		{
+			internals = value;
 		}
 	}
 

@@ -20,6 +20,8 @@ public abstract class GameTest : IDisposable
 		PlayerLoop.Reset();
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
 		PlayerPrefs.Reload();
+		PopGiftManager.Internals = null;
+		MonthCardMag.Internals = null;
 	}
 
 	/// <summary>Puts a layout into the scene under its own name, as the start's open does.</summary>
