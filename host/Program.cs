@@ -193,6 +193,13 @@ static class Program
 		{
 			line.Append("  sprite=").Append(image.sprite.name);
 		}
+		foreach (MonoBehaviour script in t.gameObject.GetComponents<MonoBehaviour>())
+		{
+			if (!script.enabled)
+			{
+				line.Append("  disabled=").Append(script.GetType().Name);
+			}
+		}
 		Console.WriteLine(line);
 		foreach (Transform child in t)
 		{

@@ -277,6 +277,19 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T>()
+		{
+			var found = new List<T>();
+			foreach (Component c in m_components)
+			{
+				if (!c.m_destroyed && c is T t)
+				{
+					found.Add(t);
+				}
+			}
+			return found.ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
