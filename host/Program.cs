@@ -14,9 +14,8 @@ static class Program
 	static int Main()
 	{
 		Console.OutputEncoding = Encoding.UTF8;
-		var server = new GameServer.Server(HttpUtility.ServerUrl);
-		s_server = server;
-		server.Start();
+		s_server = new GameServer.Server(HttpUtility.ServerUrl);
+		s_server.Start();
 		Console.WriteLine("game server stand-in at " + HttpUtility.ServerUrl);
 		Boot();
 		Console.WriteLine("ready");
@@ -42,7 +41,7 @@ static class Program
 			}
 			PlayerLoop.RunFrame();
 		}
-		server.Stop();
+		s_server.Stop();
 		return 0;
 	}
 
