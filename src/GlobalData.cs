@@ -7,7 +7,6 @@ public class GlobalData
 	{
 		Succeed = 0,
 		Failed = 1,
-		TimeOut = 2,
 	}
 
 	public enum ExitToFrom

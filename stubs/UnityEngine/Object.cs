@@ -212,10 +212,6 @@ namespace UnityEngine
 			get { return this; }
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
 		}

@@ -17,8 +17,6 @@ namespace UnityEngine
 		/// <summary>Called once a frame after the scripts' Update, with the frame's delta time.</summary>
 		public static event Action<float> FrameHooks;
 
-		public static int frameCount { get; private set; }
-
 		internal static void AddRoot(GameObject go)
 		{
 			if (!go.m_isAsset && !s_roots.Contains(go))
@@ -309,7 +307,6 @@ namespace UnityEngine
 		/// </summary>
 		public static void RunFrame(float deltaTime = 1f / 30f)
 		{
-			frameCount++;
 			Time.Advance(deltaTime);
 			List<MonoBehaviour> scripts = ActiveScripts();
 			foreach (MonoBehaviour mb in scripts)
@@ -367,7 +364,6 @@ namespace UnityEngine
 				DestroyNow(root);
 			}
 			s_pendingDestroy.Clear();
-			frameCount = 0;
 			Time.Restart();
 			Application.loadedLevelName = null;
 		}
