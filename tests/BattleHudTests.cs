@@ -115,7 +115,6 @@ public class BattleHudTests : BattleTest
 	[Fact]
 	public void WaveBannerSendsStartBornWhenItEnds()
 	{
-		GlobalLevelData.Instance.m_scrollLevelCount = 5;
 		OpenBattle(EN_MODETYPE.E_Infinite);
 		int born = 0;
 		vp_GlobalCallback onBorn = () => born++;
@@ -125,8 +124,8 @@ public class BattleHudTests : BattleTest
 		PlayerLoop.RunFrames(80);
 		Assert.True(GameObject.Find("eventImage"));
 		Assert.Equal("坚持到第5波", TextAt(Hud, "EndlessAward(Clone)/describe"));
-		Assert.Equal("6", TextAt(Hud, "nextLevelBegin(Clone)/nextLevelT"));
-		Assert.Equal("6", TextAt(Hud, "waveDes(Clone)/waveT"));
+		Assert.Equal("1", TextAt(Hud, "nextLevelBegin(Clone)/nextLevelT"));
+		Assert.Equal("1", TextAt(Hud, "waveDes(Clone)/waveT"));
 		Assert.Equal(0, born);
 
 		PlayerLoop.RunFrames(15);
@@ -134,6 +133,10 @@ public class BattleHudTests : BattleTest
 		Assert.Equal(1, born);
 		Assert.Null(Hud.Find("nextLevelBegin(Clone)"));
 		Assert.Null(Hud.Find("EndlessAward(Clone)"));
+
+		GlobalLevelData.Instance.m_scrollLevelCount = 15;
+		vp_GlobalEvent.Send(EventName.PLAYER_FIRST_ARRIVED);
+		Assert.Equal("坚持到第20波", TextAt(Hud, "EndlessAward(Clone)/describe"));
 	}
 
 	[Fact]
