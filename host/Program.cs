@@ -71,7 +71,7 @@ static class Program
 				Open(arg);
 				break;
 			case "pvp":
-				Pvp();
+				MainFunc.GotoPvp();
 				break;
 			case "stop":
 				s_server.Stop();
@@ -116,27 +116,6 @@ static class Program
 		GameObject go = UnityEngine.Object.Instantiate(template);
 		go.name = template.name;
 		return go;
-	}
-
-	/// <summary>
-	/// What the menu does to open the PvP lobby: asks the server for the saved player's (PlayerPrefs
-	/// "UID") state, puts the lobby (inactive in its layout) into the scene, initialises it with the
-	/// answer and shows it; PVP_BaseUI needs Init before its OnEnable.
-	/// </summary>
-	static void Pvp()
-	{
-		var req = new pvp.GetPlayerStateReq { player = new pvp.UserInfo { uid = SaveManager.Instance.GetUID() } };
-		HttpUtility.Instance.HttpRequest(HttpBaseCmd.Cmd, false, true, pvp.CmdCode.getPlayerStateReq, req, (cmd, content) =>
-		{
-			if (cmd != pvp.CmdCode.getPlayerStateRes)
-			{
-				Console.WriteLine("no PvP state for uid " + req.player.uid);
-				return;
-			}
-			GameObject lobby = Open("pvp/PVP_BaseUI");
-			lobby.GetComponent<PVP_BaseUI>().Init(ProtoBuf.Serializer.Deserialize<pvp.GetPlayerStateRes>(new System.IO.MemoryStream(content)));
-			lobby.SetActive(true);
-		});
 	}
 
 	static void Click(string path)

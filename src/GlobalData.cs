@@ -11,7 +11,6 @@ public class GlobalData
 
 	public enum ExitToFrom
 	{
-		None = 0,
 		pvpNormalList = 1,
 	}
 

@@ -34,7 +34,8 @@ public class HttpUtility
 	/// <summary>Posts JSON (or gets, when json is null) to a path of the server; the callback gets the JSON answer.</summary>
 	public void JsonRequest(string path, string json, Action<JSONNode> callback)
 	{
-		byte[] answer = Send(path, json == null ? null : new StringContent(json, Encoding.UTF8, "application/json"), out _);
+		HttpResponseMessage response;
+		byte[] answer = Send(path, json == null ? null : new StringContent(json, Encoding.UTF8, "application/json"), out response);
 		callback(answer == null ? null : JSON.Parse(Encoding.UTF8.GetString(answer)));
 	}
 
@@ -68,7 +69,9 @@ public class HttpUtility
 			callback(0, null);
 			return;
 		}
-		callback(BinaryPrimitives.ReadUInt32BigEndian(answer), answer[4..]);
+		byte[] content = new byte[answer.Length - 4];
+		Array.Copy(answer, 4, content, 0, content.Length);
+		callback(BinaryPrimitives.ReadUInt32BigEndian(answer), content);
 	}
 
 	private byte[] Send(string path, HttpContent content, out HttpResponseMessage response)
@@ -84,7 +87,12 @@ public class HttpUtility
 			}
 			return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 		}
-		catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException)
+		catch (HttpRequestException e)
+		{
+			UnityEngine.Debug.LogWarning("Server not reached: " + e.Message);
+			return null;
+		}
+		catch (System.Threading.Tasks.TaskCanceledException e)
 		{
 			UnityEngine.Debug.LogWarning("Server not reached: " + e.Message);
 			return null;

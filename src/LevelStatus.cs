@@ -2,6 +2,5 @@
 public enum LevelStatus
 {
 	lock_ = 0,
-	unlock = 1,
 	complete = 2,
 }

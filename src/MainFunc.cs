@@ -1,3 +1,5 @@
+using System.IO;
+using ProtoBuf;
 using UnityEngine;
 
 /// <summary>The main menu's ways to the other screens.</summary>
@@ -12,5 +14,27 @@ public static class MainFunc
 		{
 			child.gameObject.SetActive(child.name == "Page" + page);
 		}
+	}
+
+	/// <summary>
+	/// Opens the PvP lobby: asks the server for the saved player's (PlayerPrefs "UID") state, puts the
+	/// lobby (inactive in its layout) into the scene, initialises it with the answer and shows it;
+	/// PVP_BaseUI needs Init before its OnEnable.
+	/// </summary>
+	public static void GotoPvp()
+	{
+		pvp.GetPlayerStateReq req = new pvp.GetPlayerStateReq { player = new pvp.UserInfo { uid = SaveManager.Instance.GetUID() } };
+		HttpUtility.Instance.HttpRequest(HttpBaseCmd.Cmd, false, true, pvp.CmdCode.getPlayerStateReq, req, (cmd, content) =>
+		{
+			if (cmd != pvp.CmdCode.getPlayerStateRes)
+			{
+				Debug.Log("no PvP state for uid " + req.player.uid);
+				return;
+			}
+			GameObject lobby = (GameObject)Object.Instantiate(Resources.Load("pvp/PVP_BaseUI"));
+			lobby.name = "PVP_BaseUI";
+			lobby.GetComponent<PVP_BaseUI>().Init(Serializer.Deserialize<pvp.GetPlayerStateRes>(new MemoryStream(content)));
+			lobby.SetActive(true);
+		});
 	}
 }

@@ -10,30 +10,30 @@ public static class TimerUtil
 {
 	private class Timer
 	{
-		public float due;
-		public float interval;
-		public Action callback;
+		public float m_due;
+		public float m_interval;
+		public Action m_callback;
 	}
 
 	private class Runner : MonoBehaviour
 	{
-		public readonly List<Timer> timers = new List<Timer>();
+		public readonly List<Timer> m_timers = new List<Timer>();
 
 		private void Update()
 		{
-			foreach (Timer timer in timers.ToArray())
+			foreach (Timer timer in m_timers.ToArray())
 			{
-				if (Time.time >= timer.due)
+				if (Time.time >= timer.m_due)
 				{
-					if (timer.interval > 0f)
+					if (timer.m_interval > 0f)
 					{
-						timer.due += timer.interval;
+						timer.m_due += timer.m_interval;
 					}
 					else
 					{
-						timers.Remove(timer);
+						m_timers.Remove(timer);
 					}
-					timer.callback();
+					timer.m_callback();
 				}
 			}
 		}
@@ -47,7 +47,7 @@ public static class TimerUtil
 		{
 			m_runner = new GameObject("TimerUtil").AddComponent<Runner>();
 		}
-		m_runner.timers.Add(new Timer { due = Time.time + delay, interval = interval, callback = callback });
+		m_runner.m_timers.Add(new Timer { m_due = Time.time + delay, m_interval = interval, m_callback = callback });
 	}
 
 	public static void In(float time, Action callback)

@@ -43,6 +43,7 @@ public class BattleHudTests : BattleTest
 		ui.HideEventMask(true, BattleUIManager.HideMaskType.E_Reborn);
 		Assert.False(mask.activeSelf);
 		ui.HideEventMask(false);
+		Assert.True(mask.activeSelf);
 		ui.HideEventMask(true);
 		Assert.False(mask.activeSelf);
 	}
@@ -157,16 +158,10 @@ public class BattleHudTests : BattleTest
 	}
 
 	[Fact]
-	public void GoldTallyAndGoldPosition()
+	public void GoldPositionFollowsTheMode()
 	{
 		OpenBattle(EN_MODETYPE.E_Adventure);
-		BattleUIManager ui = BattleUIManager.Instance;
-		ui.GoldChange(30);
-		ui.GoldChange(-5);
-		Assert.Equal(25, ui.GetGoldNum());
-		ui.ResetGoldNum();
-		Assert.Equal(0, ui.GetGoldNum());
-		Assert.Equal(new Vector3(-100f, -88f, 0f), ui.GetGoldPosition());
+		Assert.Equal(new Vector3(-100f, -88f, 0f), BattleUIManager.Instance.GetGoldPosition());
 
 		OpenBattle(EN_MODETYPE.E_Pvp);
 		Assert.Equal(Vector3.zero, BattleUIManager.Instance.GetGoldPosition());

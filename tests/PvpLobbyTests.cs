@@ -26,16 +26,11 @@ public class PvpLobbyTests : GameTest
 		base.Dispose();
 	}
 
-	/// <summary>What the start's pvp does: the saved player's state from the server, the lobby opened, Init, shown.</summary>
+	/// <summary>The menu's way to the lobby, as the start's pvp takes it.</summary>
 	void OpenLobby()
 	{
-		var req = new pvp.GetPlayerStateReq { player = new pvp.UserInfo { uid = SaveManager.Instance.GetUID() } };
-		HttpUtility.Instance.HttpRequest(HttpBaseCmd.Cmd, false, true, pvp.CmdCode.getPlayerStateReq, req, (cmd, content) =>
-		{
-			m_lobby = Open("pvp/PVP_BaseUI");
-			m_lobby.GetComponent<PVP_BaseUI>().Init(ProtoBuf.Serializer.Deserialize<pvp.GetPlayerStateRes>(new MemoryStream(content)));
-			m_lobby.SetActive(true);
-		});
+		MainFunc.GotoPvp();
+		m_lobby = GameObject.Find("PVP_BaseUI");
 	}
 
 	GameObject Find(string path)

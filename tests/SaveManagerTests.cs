@@ -233,6 +233,9 @@ public class SaveManagerTests : GameTest
 		Save.saveLastGetVipAwardDate(new DateTime(2026, 3, 7));
 		Save.SaveAttMonthDay();
 		Restart();
+		SignInManager.m_lastYear = SignInManager.m_signDay = 0;
+		Save.loadSignInDate();
+		Assert.Equal((2026, 4), (SignInManager.m_lastYear, SignInManager.m_signDay));
 		Save.ClearSignInDate();
 		Save.loadSignInDate();
 		Assert.Equal((0, 0), (SignInManager.m_lastYear, SignInManager.m_signDay));

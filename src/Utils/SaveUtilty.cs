@@ -18,7 +18,7 @@ namespace Utils
 
 		public static void SetStringArray(string key, string[] value)
 		{
-			PlayerPrefs.SetString(key, JsonSerializer.Serialize(Array.ConvertAll(value, s => s ?? string.Empty)));
+			PlayerPrefs.SetString(key, JsonSerializer.Serialize(Array.ConvertAll(value, s => s == null ? string.Empty : s)));
 		}
 
 		public static int[] GetIntArray(string key)

@@ -53,11 +53,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		{
 			return value.m_value;
 		}
-
-		public override string ToString()
-		{
-			return m_value.ToString();
-		}
 	}
 
 	public struct ObscuredBool
@@ -77,11 +72,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static implicit operator bool(ObscuredBool value)
 		{
 			return value.m_value;
-		}
-
-		public override string ToString()
-		{
-			return m_value.ToString();
 		}
 	}
 

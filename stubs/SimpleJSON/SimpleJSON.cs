@@ -60,11 +60,6 @@ namespace SimpleJSON
 		{
 			get { return m_node is JsonArray a ? a.Count : m_node is JsonObject o ? o.Count : 0; }
 		}
-
-		public override string ToString()
-		{
-			return m_node == null ? "null" : m_node.ToJsonString();
-		}
 	}
 
 	public class JSONArray : JSONNode

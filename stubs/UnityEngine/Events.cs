@@ -17,11 +17,6 @@ namespace UnityEngine.Events
 			m_listeners.Add(call);
 		}
 
-		public void RemoveListener(UnityAction call)
-		{
-			m_listeners.Remove(call);
-		}
-
 		/// <summary>Removes the listeners added from code; the persistent ones stay, as in the engine.</summary>
 		public void RemoveAllListeners()
 		{

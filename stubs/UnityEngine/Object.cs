@@ -57,11 +57,6 @@ namespace UnityEngine
 			return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 		}
 
-		public override string ToString()
-		{
-			return name;
-		}
-
 		public static Object Instantiate(Object original)
 		{
 			return PlayerLoop.Clone(original);
@@ -122,11 +117,6 @@ namespace UnityEngine
 		{
 			get { return m_gameObject.name; }
 			set { m_gameObject.name = value; }
-		}
-
-		public string tag
-		{
-			get { return m_gameObject.tag; }
 		}
 
 		public T GetComponent<T>()
@@ -361,7 +351,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return m_parent; }
-			set { SetParent(value); }
 		}
 
 		public int childCount
