@@ -341,9 +341,8 @@ public class MonthCardMag : PopGiftManager
         // depends on SaveManager's reader.
         DateTime lastSignTime = GetCommonCmccR(); 
         int kk = DateDiffDay(curTime, lastSignTime);
-        // True only when DateDiffDay returns more than 1; a difference of exactly 1 or less
-        // returns false.
-        if (kk > 1)
+        // True from the next calendar day on: DateDiffDay counts whole calendar days.
+        if (kk >= 1)
         {
             return true;
         }
@@ -355,8 +354,8 @@ public class MonthCardMag : PopGiftManager
         DateTime lastSignTime = GetSupremeCmccR();
         int kk = DateDiffDay(curTime, lastSignTime);
 
-        // Same threshold as the common card: true only for a day difference above 1.
-        if (kk > 1)
+        // Same threshold as the common card: true from the next calendar day on.
+        if (kk >= 1)
         {
             return true;
         }

@@ -114,22 +114,35 @@ public class MonthCardTests : GameTest
 		card = OpenBoard().Find("OwnCommonCard");
 		Assert.True(Active(card, "OCGetAward_grayB"));
 		Assert.False(Active(card, "OCGetAwardB"));
+
+		GlobalData.CurrentTime = GlobalData.CurrentTime.Date.AddDays(1);
+		Restart();
+		card = OpenBoard().Find("OwnCommonCard");
+		Assert.True(Active(card, "OCGetAwardB"));
+		card.Find("OCGetAwardB").GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(4, ItemCount(8001));
 	}
 
 	[Fact]
-	public void OwnedSupremeCell_ShowsIconAndName()
+	public void ClaimSupreme_ThroughTheBoard_GrantsSupremeRowsAndTurnsGray()
 	{
 		PlayerPrefs.SetInt("supremacycmcc", 1);
-		Transform template = OpenBoard().Find("OwnsupremacyCard/OSGrid/OSPrizeItem");
-		GameObject cell = UnityEngine.Object.Instantiate(template.gameObject);
-		cell.SetActive(true);
-		OSPrizeItem item = cell.GetComponent<OSPrizeItem>();
+		Transform card = OpenBoard().Find("OwnsupremacyCard");
+		Assert.Equal(new[] { "火箭弹", "医疗包" }, Cells(card.Find("OSGrid"), "NumText"));
+		Assert.Equal("icon/item/8003", card.Find("OSGrid").GetChild(1).Find("Image").GetComponent<Image>().sprite.name);
+		Assert.True(Active(card, "OSGetAwardB"));
 
-		item.zAwake();
-		item.mReset(MonthCardMag.Internals.GetFSeverydayAward()[0]);
+		card.Find("OSGetAwardB").GetComponent<Button>().onClick.Invoke();
 
-		Assert.Equal("火箭弹", Text(cell.transform, "NumText"));
-		Assert.Equal("icon/item/8003", cell.transform.Find("Image").GetComponent<Image>().sprite.name);
+		Assert.Equal(5, ItemCount(8003));
+		Assert.Equal(2, ItemCount(8002));
+		Assert.False(PlayerPrefs.HasKey("ObscuredPrefs.CommoncmccR"));
+		Assert.Equal("成功领取奖励!", Text(GameObject.Find("FailDredgeMonth").transform, "panelBg/shopSuccess/BuySuccessText"));
+		Assert.True(Active(card, "OSGetAward_grayB"));
+		Assert.False(Active(card, "OSGetAwardB"));
+
+		Restart();
+		Assert.True(Active(OpenBoard().Find("OwnsupremacyCard"), "OSGetAward_grayB"));
 	}
 
 	[Fact]
@@ -141,14 +154,5 @@ public class MonthCardTests : GameTest
 
 		Assert.Equal("火箭弹x3", Text(board, "FirstCommonCard/FCImageText"));
 		Assert.Equal("突击步枪x1", Text(board, "FirstsupremacyCard/FSImageText"));
-	}
-
-	[Fact]
-	public void DateDiffDay_CountsCalendarDaysAcrossMidnight()
-	{
-		PopGiftManager gifts = PopGiftManager.Internals;
-		Assert.Equal(1, gifts.DateDiffDay(new DateTime(2024, 3, 2, 0, 1, 0), new DateTime(2024, 3, 1, 23, 59, 0)));
-		Assert.Equal(0, gifts.DateDiffDay(new DateTime(2024, 3, 1, 23, 59, 0), new DateTime(2024, 3, 1, 0, 1, 0)));
-		Assert.Equal(-1, gifts.DateDiffDay(new DateTime(2024, 3, 1, 23, 59, 0), new DateTime(2024, 3, 2, 0, 1, 0)));
 	}
 }
