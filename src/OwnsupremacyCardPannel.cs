@@ -17,24 +17,17 @@ public class OwnsupremacyCardPannel : MonoBehaviour
     private GameObject m_oSPrizeItem;
 
     private List<MonthCardMag.MonthCard> m_monthCardEveryDayAwardList;
-    private List<OSPrizeItem> m_OSprizeItemList;
-    private List<ObjectInfo> m_objectinfoList;
+    private List<OSPrizeItem> m_OSprizeItemList = new List<OSPrizeItem>();
 
     void Awake()
     {
         init();
         RegisterAllMessages();
-        executeInit();
     }
 
     void OnEnable()
     {
         mReset();
-    }
-
-    void OnDestroy()
-    {
-        UnregisterAllMessages();
     }
 
     void init()
@@ -50,17 +43,6 @@ public class OwnsupremacyCardPannel : MonoBehaviour
     {
         //领取按钮
         m_oSGetAwardBB.onClick.AddListener(ResponseOSGetAwardB);
-    }
-
-    void UnregisterAllMessages()
-    {
-        m_oSGetAwardBB.onClick.RemoveAllListeners();
-    }
-
-    void executeInit()
-    {
-        m_OSprizeItemList = new List<OSPrizeItem>();
-        m_objectinfoList = new List<ObjectInfo>();
     }
 
     void mReset()
@@ -97,12 +79,12 @@ public class OwnsupremacyCardPannel : MonoBehaviour
         //领取至尊月卡奖励
         MonthCardMag.Internals.SaveSupremeCmccR(GlobalData.CurrentTime.ToString());
 
-        m_objectinfoList.Clear();
+        List<ObjectInfo> objectinfoList = new List<ObjectInfo>();
         for (int i = 0; i < m_monthCardEveryDayAwardList.Count; i++)
         {
-            m_objectinfoList.Add(m_monthCardEveryDayAwardList[i].monthObjectInfo);
+            objectinfoList.Add(m_monthCardEveryDayAwardList[i].monthObjectInfo);
         }
-        AddObjectManager.Instance.AddObjectByObjectInfoList(m_objectinfoList, 81);
+        AddObjectManager.Instance.AddObjectByObjectInfoList(objectinfoList, 81);
 
         //领取奖品提示
         PopUiManager.GetInstance().ShowFailMonthCardAward("成功领取奖励!");

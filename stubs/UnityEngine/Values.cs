@@ -65,11 +65,9 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float w;
-
 		public static Quaternion identity
 		{
-			get { return new Quaternion { w = 1f }; }
+			get { return new Quaternion(); }
 		}
 	}
 
