@@ -704,7 +704,7 @@ public class SaveManager
 				rankAward [i].m_state = state [i];
 				rankAward [i].m_rewardID = reward [i];
 				if (i == 0) {
-					if (!WeaponDataManager.instance.IsNoHaveGunById (1304)) {
+					if (!WeaponDataManager.instance.IsNoHaveGunById (1306)) {
 					} else {
 						rankAward [i].m_rewardID = 10100;
 					}
@@ -3587,7 +3587,7 @@ public class SaveManager
     #region 功勋兑换,个人购买次数
     public ObscuredInt GetHonorShopBuyNum(ObscuredInt GoodsiD)
     {
-        ObscuredInt _num = ObscuredPrefs.GetInt(string.Format("LocalizeWeaponDebris{0}",(int)GoodsiD));
+        ObscuredInt _num = ObscuredPrefs.GetInt(string.Format("HonorShopBuyNum{0}",(int)GoodsiD));
         return _num;
     }
 
@@ -3596,7 +3596,7 @@ public class SaveManager
 	/// </summary>
 	public void SaveHonorShopBuyNum(ObscuredInt GoodsiD, ObscuredInt Num)
     {
-        ObscuredPrefs.SetInt(string.Format("LocalizeWeaponDebris{0}",(int)GoodsiD),(int)Num);
+        ObscuredPrefs.SetInt(string.Format("HonorShopBuyNum{0}",(int)GoodsiD),(int)Num);
     }
     #endregion
 

@@ -291,6 +291,8 @@ public class SaveManagerTests : GameTest
 		Save.SaveTimedWpnTime(9001, day);
 		Save.SaveTimedWpnData(9001);
 		Save.SaveHonor(55.5f);
+		Save.SaveDebris(1101, 7);
+		Save.SaveHonorShopBuyNum(1101, 2);
 		Save.ResetTurnActDay();
 		Save.DeductTurnActCount();
 		Save.SignInSystemInitData();
@@ -308,6 +310,7 @@ public class SaveManagerTests : GameTest
 		Assert.Equal((9001, day.AddHours(24)), ((int)Save.CurTimedWpn(), Save.GetTimedWpnTime(9001)));
 		Assert.True(Save.HaveTimedWpn(9001));
 		Assert.Equal((55.5f, 8), ((float)Save.GetHonor(), (int)Save.GetTurnActCount()));
+		Assert.Equal((7, 2), ((int)Save.GetDebris(1101), (int)Save.GetHonorShopBuyNum(1101)));
 		Assert.Equal(new DateTime(1970, 1, 1), Save.GetSignInSystemTime());
 		Assert.Equal((day, 1), (Save.GetSeventhTime(), Save.getMiguagree()));
 		Assert.Equal((1, day, day.AddDays(1)), (Save.GetCommonCmcc(), Save.GetCommonCmccReceive(), Save.GetSupremacyCmccR()));
