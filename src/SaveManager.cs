@@ -86,9 +86,7 @@ public class SaveManager
     //对战功勋
     public ObscuredInt IsGotScoreReward (int id)
     {
-        ObscuredInt state = PlayerPrefs.GetInt ("pvp_score_reward_id" + id, 0);
-        
-        return state;
+        return PlayerPrefs.GetInt ("pvp_score_reward_id" + id, 0);
     }
 
     public void GetScoreReward (int id, ObscuredInt state)
@@ -99,9 +97,7 @@ public class SaveManager
     //排名奖励(日)
     public ObscuredInt IsGotDayRankReward ()
     {
-        ObscuredInt state = PlayerPrefs.GetInt ("pvp_day_rank_reward", 0);
-        
-        return state;
+        return PlayerPrefs.GetInt ("pvp_day_rank_reward", 0);
     }
 
     public void GetDayRankReward (ObscuredInt reward_timestamp)
@@ -112,9 +108,7 @@ public class SaveManager
     //排名奖励(周)
     public ObscuredInt IsGotWeekRankReward ()
     {
-        ObscuredInt state = PlayerPrefs.GetInt ("pvp_week_rank_reward", 0);
-        
-        return state;
+        return PlayerPrefs.GetInt ("pvp_week_rank_reward", 0);
     }
 
     public void GetWeekRankReward (ObscuredInt reward_timestamp)
@@ -186,13 +180,13 @@ public class SaveManager
 		// The dictionary is filled only once. Later calls keep in-memory counts even if prefs
 		// change.
 		if (GoldenTimesDict.Count == 0) {
-			int max = (int)golden_mode.Instance ().num ();
+			int max = golden_mode.Instance ().num ();
 			for (int i=0; i<max; i++) {
 				int modeType = golden_mode.Instance ().getInt (i, "no");
 				ObscuredInt number = PlayerPrefs.GetInt ("GoldenTimes" + modeType.ToString (), 1);
 				// Mode 105 defaults to 3 uses, and every other mode to 1. This only applies when
 				// no value is stored yet, since a stored value wins in both reads.
-				if (modeType == 105) {
+				if (modeType == (int)EN_MODETYPE.E_Balloon) {
 					number = PlayerPrefs.GetInt ("GoldenTimes" + modeType.ToString (), 3);
 				}
 				GoldenTimesDict.Add ((EN_MODETYPE)modeType, number);
@@ -223,11 +217,11 @@ public class SaveManager
 	public void ResetGoldenTimes ()
 	{
 		GoldenTimesDict.Clear ();
-		int max = (int)golden_mode.Instance ().num ();
+		int max = golden_mode.Instance ().num ();
 		for (int i=0; i<max; i++) {
 			int modeType = golden_mode.Instance ().getInt (i, "no");
 			PlayerPrefs.SetInt ("GoldenTimes" + modeType.ToString (), 1);
-            if (modeType == 105) {
+            if (modeType == (int)EN_MODETYPE.E_Balloon) {
                 PlayerPrefs.SetInt ("GoldenTimes" + modeType.ToString (), 3);
                 GoldenTimesDict.Add ((EN_MODETYPE)modeType, 3);
             }
@@ -268,8 +262,7 @@ public class SaveManager
 #region ---关卡通用幸运
 	public ObscuredFloat GetLuckyValue (int type)
 	{
-		ObscuredFloat LuckyValue = PlayerPrefs.GetFloat ("LuckyValue" + type.ToString (), 0);
-		return LuckyValue;
+		return PlayerPrefs.GetFloat ("LuckyValue" + type.ToString (), 0);
 	}
 
 	public void SaveLuckyValue (int type, ObscuredFloat count)
@@ -304,9 +297,7 @@ public class SaveManager
 
 	public void SaveAssistAim (bool state)
 	{
-		int _stateNum = -1;
-		_stateNum = state ? 1 : 0;
-		PlayerPrefs.SetInt ("AssistAim", _stateNum);
+		PlayerPrefs.SetInt ("AssistAim", state ? 1 : 0);
 	}
 #endregion
 
@@ -314,8 +305,7 @@ public class SaveManager
 #region ---关卡特殊商店背景和弹出广告
 	public int LoadGiftPushTotalCount ()
 	{
-		int _count = PlayerPrefs.GetInt ("GiftPushTotalCount", 0);
-		return _count;
+		return PlayerPrefs.GetInt ("GiftPushTotalCount", 0);
 	}
 
 	public void SaveGiftPushTotalCount (int addCount)
@@ -334,8 +324,7 @@ public class SaveManager
 #region-- --章节解锁提示
 	public int GetChapterDimandFlag (int chapter)
 	{
-        int _count = PlayerPrefs.GetInt ("Chapter_" + chapter, 0);
-        return _count;
+        return PlayerPrefs.GetInt ("Chapter_" + chapter, 0);
 	}
 
 	public void SetChapterDimandFlag (int chapter,int flag)
@@ -345,8 +334,7 @@ public class SaveManager
 
 	public int LoadTodayFaileNum ()
 	{
-        int _count = PlayerPrefs.GetInt ("TodayBattleFaile", 0);
-        return _count;
+        return PlayerPrefs.GetInt ("TodayBattleFaile", 0);
 	}
 
 	public void SaveTodayFaileNum (int count)
@@ -533,8 +521,7 @@ public class SaveManager
     /// <param name="data">Data.</param>
 	public void SaveRankData (RankData data)
 	{
-		string rankData = data.ToString ();
-		PlayerPrefs.SetString ("mySelfRankData", rankData);
+		PlayerPrefs.SetString ("mySelfRankData", data.ToString ());
 	}
     /// <summary>
     ///  加载竞技场战斗排名存储数据
@@ -626,7 +613,7 @@ public class SaveManager
     /// <returns>The power stage.</returns>
 	public ST_POWERSTAGE[] LoadPowerStage ()
 	{
-		int max = (int)endless_level_reward.Instance ().num ();
+		int max = endless_level_reward.Instance ().num ();
 		ST_POWERSTAGE[] powerStage = new ST_POWERSTAGE[max];
 		for (int i=1; i<=max; i++) {
 			
@@ -656,7 +643,7 @@ public class SaveManager
     /// <returns>The rank award.</returns>
 	public ST_RANKAWARD[] LoadRankAward ()
 	{
-		int max = (int)ranking_list.Instance ().num ();
+		int max = ranking_list.Instance ().num ();
 		ST_RANKAWARD[] rankAward = new ST_RANKAWARD[max];
 		for (int i=1; i<=max; i++) {
 			rankAward [i - 1].m_rank = i;
@@ -752,8 +739,7 @@ public class SaveManager
 	/// <returns>The honor cost money.</returns>
 	public ObscuredFloat LoadHonorCostMoney ()
 	{
-		ObscuredFloat cost = PlayerPrefs.GetFloat ("PVPHonorCostMoney", 0);
-		return cost;
+		return PlayerPrefs.GetFloat ("PVPHonorCostMoney", 0);
 	}
 
 	public void SaveHonorCostMoney (ObscuredFloat addMoney)
@@ -769,8 +755,7 @@ public class SaveManager
 	/// <returns>The cost diamond.</returns>
 	public ObscuredFloat LoadCostDiamond ()
 	{
-		ObscuredFloat cost = PlayerPrefs.GetFloat ("LocalCostDiamond", 0);
-		return cost;
+		return PlayerPrefs.GetFloat ("LocalCostDiamond", 0);
 	}
 
 	public void SaveCostDiamond (ObscuredFloat costDiamond)
@@ -782,8 +767,7 @@ public class SaveManager
 
 	public ObscuredFloat LoadCostGold ()
 	{
-		ObscuredFloat cost = PlayerPrefs.GetFloat ("LocalCostGold", 0);
-		return cost;
+		return PlayerPrefs.GetFloat ("LocalCostGold", 0);
 	}
 
 	public void SaveCostGold (ObscuredFloat costGold)
@@ -948,8 +932,7 @@ public class SaveManager
     /// <returns>The gun data index.</returns>
     public ObscuredInt LoadGunDataIndex()
     {
-        ObscuredInt index = PlayerPrefs.GetInt("GunDataIndex", 0);
-        return index;
+        return PlayerPrefs.GetInt("GunDataIndex", 0);
     }
 
     /// <summary>
@@ -1061,8 +1044,7 @@ public class SaveManager
 
     public ObscuredInt LoadGunSkillDataIndex()
     {
-        ObscuredInt index = PlayerPrefs.GetInt("GunSkillDataIndex", 0);
-        return index;
+        return PlayerPrefs.GetInt("GunSkillDataIndex", 0);
     }
 
 
@@ -1178,7 +1160,6 @@ public class SaveManager
 	/// <returns>The game version.</returns>
 	public string loadGameVersion ()
 	{
-		string _str = PlayerPrefs.GetString ("GameVersion");
 		return PlayerPrefs.GetString ("GameVersion");
 	}
 
@@ -1197,7 +1178,6 @@ public class SaveManager
 	/// <returns>The old version.</returns>
 	public string LoadOldVersion ()
 	{
-		string _str = PlayerPrefs.GetString ("GameOldVersion");
 		return PlayerPrefs.GetString ("GameOldVersion");
 	}
 	/// <summary>
@@ -1207,14 +1187,13 @@ public class SaveManager
 	/// <param name="oldv">Oldv.</param>
 	public bool UseOldVersionCfg (string oldv)
 	{
-		int OldValue = -1;
+		int oldVersionId = -1;
 		var versionlist = ConfigManager.GetCsvData ("VERSION_LIST");
-		string saveVer = "-1";
+		string rowVersion = "-1";
 		for (int i = 0; i < versionlist.num (); i++) {
-			saveVer = versionlist.get (i, "VERSION");
-			if (saveVer == oldv) {
-				var val = versionlist.getInt (i, "ID");
-				OldValue = val;
+			rowVersion = versionlist.get (i, "VERSION");
+			if (rowVersion == oldv) {
+				oldVersionId = versionlist.getInt (i, "ID");
 				break;
 			}
 		}
@@ -1222,7 +1201,7 @@ public class SaveManager
 		bool ret = false;
 		// Only versions found in VERSION_LIST with an ID of 9 or less use the old config. Versions
 		// that are not found give -1, which means false.
-		if (OldValue != -1 && OldValue <= 9) {
+		if (oldVersionId != -1 && oldVersionId <= 9) {
 			ret = true;
 		}
 		return ret;
@@ -1235,18 +1214,17 @@ public class SaveManager
 	public int GetVersionID (string version)
 	{
 		// This returns -1 when the version string is not in VERSION_LIST.
-		int OldValue = -1;
+		int versionId = -1;
 		var versionlist = ConfigManager.GetCsvData ("VERSION_LIST");
-		string saveVer = "-1";
+		string rowVersion = "-1";
 		for (int i = 0; i < versionlist.num (); i++) {
-			saveVer = versionlist.get (i, "VERSION");
-			if (saveVer == version) {
-				var val = versionlist.getInt (i, "ID");
-				OldValue = val;
+			rowVersion = versionlist.get (i, "VERSION");
+			if (rowVersion == version) {
+				versionId = versionlist.getInt (i, "ID");
 				break;
 			}
 		}
-		return OldValue;
+		return versionId;
 	}
 
 	#endregion
@@ -1554,14 +1532,13 @@ public class SaveManager
 	/// <returns>The game data.</returns>
 	public GameDefine.P_GameData LoadGameData ()
 	{
-		GameDefine.P_GameData _data = new GameDefine.P_GameData ()
+		return new GameDefine.P_GameData ()
 		{
 			m_HeadShootNum = PlayerPrefs.GetInt ("GameData_m_HeadShootNum"),
 			m_KillNum = PlayerPrefs.GetInt ("GameData_m_KillNum"),
 			m_level_no_d = PlayerPrefs.GetInt ("GameData_m_level_no_d"),
 			m_level_no_s = PlayerPrefs.GetInt ("GameData_m_level_no_s")
 		};
-		return _data;
 	}
 
 
@@ -1586,7 +1563,7 @@ public class SaveManager
 		if (ModeGroup == null) {
 			LoadModeData ();
 		}
-		return ModeGroup [1].LevelStates;
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].LevelStates;
 	}
 	/// <summary>
 	/// Gets the general max pass level.
@@ -1715,8 +1692,7 @@ public class SaveManager
 		if (ModeGroup == null) {
 			LoadModeData ();
 		}
-		int maxLevel = ModeGroup [1].GetUnlockLevel ();
-		return maxLevel;
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].GetUnlockLevel ();
 	}
 
 	/// <summary>
@@ -1733,9 +1709,7 @@ public class SaveManager
 		if (level == 0) {
 			level = 1;
 		}
-		int status = ModeGroup [1].LevelStates [level - 1];
-
-		return status;
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].LevelStates [level - 1];
 	}
 	/// <summary>
 	/// 保存普通闯关关卡通过星级
@@ -1758,7 +1732,7 @@ public class SaveManager
 		if (ModeGroup == null) {
 			LoadModeData ();
 		}
-		return ModeGroup [1].LevelStars;
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].LevelStars;
 	}
 	/// <summary>
 	/// Loads the level star for level.
@@ -1770,7 +1744,7 @@ public class SaveManager
 		if (ModeGroup == null) {
 			LoadModeData ();
 		}
-		return ModeGroup [1].LevelStars [level - 1];
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].LevelStars [level - 1];
 	}
 
 	/// <summary>
@@ -1810,7 +1784,7 @@ public class SaveManager
 		if (ModeGroup == null) {
 			LoadModeData ();
 		}
-		return ModeGroup [1].LevelBoxes;
+		return ModeGroup [(int)EN_MODETYPE.E_Adventure].LevelBoxes;
 	}
 
 	/// <summary>
@@ -1875,7 +1849,7 @@ public class SaveManager
 			// The gun level is the sum of the part levels (each stored value mod 100), divided by
 			// 7 and rounded up. For example, seven parts at level 1 give ceil(7 / 7) = 1, and a
 			// total of 8 gives 2. It is used only when no gun level has been stored yet.
-			ObscuredInt _gunLevel = Mathf.CeilToInt (_totalLevel / 7.0f);
+			ObscuredInt _gunLevel = Mathf.CeilToInt (_totalLevel / WeaponDataManager.WEAPONPARTALLNUM);
 			WeaponDataManager.instance.m_parts [i].m_gunLevel = PlayerPrefs.GetInt (WeaponDataManager.instance.m_parts [i].m_weaponUniteID.ToString () + WeaponDataManager.instance.m_parts [i].m_weaponUniteCount.ToString () + "GunLevel", _gunLevel);
 		}
 		
