@@ -2039,8 +2039,7 @@ public class SaveManager
 	/// <returns>The today day of year.</returns>
 	public int getTodayDayOfYear ()
 	{
-		int dayOfYearSave = PlayerPrefs.GetInt ("FPSnowdayOfYear");
-		return dayOfYearSave;
+		return PlayerPrefs.GetInt ("FPSnowdayOfYear");
 	}
 	/// <summary>
 	/// Loads the daily data by type.
@@ -2049,9 +2048,7 @@ public class SaveManager
 	/// <param name="type">Type.</param>
 	public int loadDailyDataByType (DailyDataType type)
 	{
-		int _num = 0;
-		_num = PlayerPrefs.GetInt (string.Format ("{0}{1}", "dailyData", (int)type));
-		return _num;
+		return PlayerPrefs.GetInt (string.Format ("{0}{1}", "dailyData", (int)type));
 	}
 	/// <summary>
 	/// Adds the daily data by type.
@@ -2126,9 +2123,7 @@ public class SaveManager
 	/// <returns>The weapon up number.</returns>
 	public int loadWeaponUpNum ()
 	{
-		int _num = 0;
-		_num = PlayerPrefs.GetInt ("weaponUpNum");
-		return _num;
+		return PlayerPrefs.GetInt ("weaponUpNum");
 	}
 
 	/// <summary>
@@ -2144,9 +2139,7 @@ public class SaveManager
 
 	public void SetEquipUpNum (int num)
 	{
-		int _num = loadEquipUpNum ();
-		_num = num;
-		PlayerPrefs.SetInt ("equipUpNum", _num);
+		PlayerPrefs.SetInt ("equipUpNum", num);
 	}
 
 	/// <summary>
@@ -2155,9 +2148,7 @@ public class SaveManager
 	/// <returns></returns>
 	public int loadEquipUpNum ()
 	{
-		int _num = 0;
-		_num = PlayerPrefs.GetInt ("equipUpNum");
-		return _num;
+		return PlayerPrefs.GetInt ("equipUpNum");
 	}
 
 	/// <summary>
@@ -2168,7 +2159,7 @@ public class SaveManager
 	public void saveMissionAwardDataById (int id, bool isGet)
 	{
 		int _num = isGet ? 1 : 0;
-		PlayerPrefs.SetInt (string.Format ("{0}{1}", "missionIsGet", id.ToString ()), (int)_num);
+		PlayerPrefs.SetInt (string.Format ("{0}{1}", "missionIsGet", id.ToString ()), _num);
 	}
 
 	/// <summary>
@@ -2179,8 +2170,7 @@ public class SaveManager
 	public bool getMissionAwardDataById (int id)
 	{
 		int tempNum = PlayerPrefs.GetInt (string.Format ("{0}{1}", "missionIsGet", id.ToString ()));
-		bool _num = tempNum == 1;
-		return _num;
+		return tempNum == 1;
 	}
 
 	/// <summary>
@@ -2191,7 +2181,7 @@ public class SaveManager
 	public void saveMissionIsStartById (int id, bool isStart)
 	{
 		int _num = isStart ? 1 : 0;
-		PlayerPrefs.SetInt (string.Format ("{0}{1}", "missionIsStart", id.ToString ()), (int)_num);
+		PlayerPrefs.SetInt (string.Format ("{0}{1}", "missionIsStart", id.ToString ()), _num);
 	}
 	/// <summary>
 	/// 獲取每日任務是否開啟
@@ -2201,8 +2191,7 @@ public class SaveManager
 	public bool getMissionIsStartById (int id)
 	{
 		int tempNum = PlayerPrefs.GetInt (string.Format ("{0}{1}", "missionIsStart", id.ToString ()));
-		bool _num = tempNum == 1;
-		return _num;
+		return tempNum == 1;
 	}
 
 	#region 储存日期
@@ -2277,17 +2266,16 @@ public class SaveManager
 	public void SaveMaxScrollLevel (string s, int i)
 	{
 		//十万位数表示旋涡关卡 万位数表示清理模式 百十个位表示无限模式
-		int curScore = Mathf.Max (i, GetMaxScrollLevel (s));
+		int maxLevel = Mathf.Max (i, GetMaxScrollLevel (s));
 		// The score side is updated first, without uploading. The level value is then raised and
 		// never lowered.
 		SaveMaxScrollLevelScore (s, false);
-		PlayerPrefs.SetInt (s, curScore);
+		PlayerPrefs.SetInt (s, maxLevel);
 	}
 
 	public int GetMaxScrollLevel (string s)
 	{
-		int i = PlayerPrefs.GetInt (s, 0);
-		return i;
+		return PlayerPrefs.GetInt (s, 0);
 	}
 
 	public void SaveMaxScrollLevelScore (string s, bool needUpload)
@@ -2305,14 +2293,14 @@ public class SaveManager
 				// truncated.
 				int _endTime = (int)(Time.time - DataReportManager.instance.GameBeginTime);
 				SetFightTime (s, _endTime);
-				int curTwaveNum = (int)GlobalLevelData.Instance.START_LEVEL + 1;
-				SetStarTwaveNum (s, curTwaveNum);
-				int _curTwaveNum = (int)GlobalLevelData.Instance.GetScrollLevelCount () + 1;
-				SetCurTwaveNum (s, _curTwaveNum);
+				int startWave = (int)GlobalLevelData.Instance.START_LEVEL + 1;
+				SetStarTwaveNum (s, startWave);
+				int curWave = (int)GlobalLevelData.Instance.GetScrollLevelCount () + 1;
+				SetCurTwaveNum (s, curWave);
 				// An upload also needs the march feature unlocked and running, and a non-empty
 				// nickname.
 				if (needUpload && MarchManager.Instance.m_isMarchunlock && MarchManager.Instance.m_isMarchProcess && !string.IsNullOrEmpty (RankManager.Instance.PlayerRankData.m_nikeName)) {
-					MarchManager.Instance.AutoCommitScore (curTwaveNum, _curTwaveNum, _endTime, last);
+					MarchManager.Instance.AutoCommitScore (startWave, curWave, _endTime, last);
 				}
 			}
 		}
@@ -2320,8 +2308,7 @@ public class SaveManager
 
 	public int GetMaxScrollLevelScore (string s)
 	{
-		int last = PlayerPrefs.GetInt (s + "_onescore", 0);
-		return last;
+		return PlayerPrefs.GetInt (s + "_onescore", 0);
 	}
 
 	public void SetMaxScrollLevelScore (string s, int score)
@@ -2331,8 +2318,7 @@ public class SaveManager
 
 	public int GetFightTimee (string s)
 	{
-		int last = PlayerPrefs.GetInt (s + "_endtime", 0);
-		return last;
+		return PlayerPrefs.GetInt (s + "_endtime", 0);
 	}
 
 	public void SetFightTime (string s, int t)
@@ -2342,8 +2328,7 @@ public class SaveManager
 
 	public int GetStarTwaveNum (string s)
 	{
-		int i = PlayerPrefs.GetInt (s + "_startlevel", 1);
-		return i;
+		return PlayerPrefs.GetInt (s + "_startlevel", 1);
 	}
 
 	public void SetStarTwaveNum (string s, int t)
@@ -2353,8 +2338,7 @@ public class SaveManager
 
 	public int GetCurTwaveNum (string s)
 	{
-		int i = PlayerPrefs.GetInt (s + "_wave", 1);
-		return i;
+		return PlayerPrefs.GetInt (s + "_wave", 1);
 	}
 
 	public void SetCurTwaveNum (string s, int t)
@@ -2364,8 +2348,7 @@ public class SaveManager
 
 	public int GetPlayCounts (string s)
 	{
-		int last = PlayerPrefs.GetInt (s + "_playCounts", 0);
-		return last;
+		return PlayerPrefs.GetInt (s + "_playCounts", 0);
 	}
 
 	public void SavePlayCounts (string s)
@@ -2379,8 +2362,7 @@ public class SaveManager
 	{
 		// This rounds down to a multiple of 5, with a floor of 0. For example, 23 gives 20, 4
 		// gives 0, and -7 gives 0.
-		int v = Mathf.Max (0, i / 5 * 5);
-		return v;
+		return Mathf.Max (0, i / 5 * 5);
 	}
 	
 	public int GetPayTime ()
@@ -2397,8 +2379,7 @@ public class SaveManager
 
 	public int GetLevelMode ()
 	{
-		int i = PlayerPrefs.GetInt ("LevelMode");
-		return i;
+		return PlayerPrefs.GetInt ("LevelMode");
 	}
 
 	public void SaveLevelMode (int _mode)
@@ -2408,34 +2389,32 @@ public class SaveManager
 
 	public void SaveAttMonthDay ()
 	{
-		string _str = DateTime.Now.ToShortDateString ().ToString ();
+		string _str = DateTime.Now.ToShortDateString ();
 		PlayerPrefs.SetString ("AttMonthDay", _str);
         vp_GlobalEvent.Send(EventName.ATTENDMONTHDAY);
 	}
 
 	public bool IsAttToday ()
 	{
-		string _str = DateTime.Now.ToShortDateString ().ToString ();
+		string _str = DateTime.Now.ToShortDateString ();
 		string _temp = PlayerPrefs.GetString ("AttMonthDay", string.Empty);
 		// The dates are compared as short date strings in the current culture. A culture change
 		// between saving and reading makes today look unsigned.
-		bool _ret = _str == _temp;
-		return _ret;
+		return _str == _temp;
 	}
 
     public void SetSignInToday()
     {
-        string _str = DateTime.Now.ToShortDateString().ToString();
+        string _str = DateTime.Now.ToShortDateString();
         PlayerPrefs.SetString("HasSignedInToday", _str);
         vp_GlobalEvent.Send(EventName.ATTENDMONTHDAY);
     }
 
     public ObscuredBool GetSignInToday()
 	{
-        string _str = DateTime.Now.ToShortDateString().ToString();
+        string _str = DateTime.Now.ToShortDateString();
         string _temp = PlayerPrefs.GetString("HasSignedInToday", string.Empty);
-		bool _ret = _str == _temp;
-        return _ret;
+		return _str == _temp;
 	}
 
 	public void AttendanceMonthDayClear ()
@@ -2502,8 +2481,7 @@ public class SaveManager
 	#region TEST
     public int GetUID()
     {
-        int _uid = PlayerPrefs.GetInt("UID");
-        return _uid;
+        return PlayerPrefs.GetInt("UID");
     }
 
 	#endregion
@@ -2519,8 +2497,7 @@ public class SaveManager
 
 	public string GetPlayerNetName ()
 	{
-		string _str = WWW.UnEscapeURL (PlayerPrefs.GetString ("NetName"));
-		return _str;
+		return WWW.UnEscapeURL (PlayerPrefs.GetString ("NetName"));
 	}
 
 	/// <summary>
@@ -2538,14 +2515,12 @@ public class SaveManager
 	/// <returns></returns>
 	public int GetPlayerDivision ()
 	{
-		int _num = PlayerPrefs.GetInt ("Division");
-		return _num;
+		return PlayerPrefs.GetInt ("Division");
 	}
 
 	public int GetNotice ()
 	{
-		int _num = PlayerPrefs.GetInt ("ShowNotice");
-		return _num;
+		return PlayerPrefs.GetInt ("ShowNotice");
 	}
 
 	public void SaveNotice (int _notice)
@@ -2565,8 +2540,7 @@ public class SaveManager
 
 	public int GetDefenseLog ()
 	{
-		int _num = PlayerPrefs.GetInt ("DefenseLog");
-		return _num;
+		return PlayerPrefs.GetInt ("DefenseLog");
 	}
 
 	public void SaveExchangeNotice (int _num)
@@ -2576,8 +2550,7 @@ public class SaveManager
 
 	public int GetExchangeNotice ()
 	{
-		int _num = PlayerPrefs.GetInt ("ExchangeNotice");
-		return _num;
+		return PlayerPrefs.GetInt ("ExchangeNotice");
 	}
 
 	#endregion
@@ -2989,8 +2962,7 @@ public class SaveManager
 	/// <returns></returns>
 	public ObscuredBool GetPVEDebrisLocalize ()
 	{
-		ObscuredBool _local = ObscuredPrefs.GetBool ("PVPDebrisLocalize");
-		return _local;
+		return ObscuredPrefs.GetBool ("PVPDebrisLocalize");
 	}
 	
 	/// <summary>
@@ -3008,8 +2980,7 @@ public class SaveManager
 	/// <returns></returns>
 	public ObscuredInt GetPVEDebris (ObscuredInt weaponid)
 	{
-		ObscuredInt _total = PlayerPrefs.GetInt (string.Format ("PVEWeaponDebris{0}", (int)weaponid));
-		return _total;
+		return PlayerPrefs.GetInt (string.Format ("PVEWeaponDebris{0}", (int)weaponid));
 	}
 	
 	/// <summary>
@@ -3039,8 +3010,7 @@ public class SaveManager
 	/// <returns></returns>
 	public ObscuredInt GetPVENum (PveManager.Checkpoint Checkpoint)
 	{
-		ObscuredInt _verve = PlayerPrefs.GetInt (string.Format ("PVEChallengeNum{0}", (int)Checkpoint));
-		return _verve;
+		return PlayerPrefs.GetInt (string.Format ("PVEChallengeNum{0}", (int)Checkpoint));
 	}
 
 	/// <summary>
@@ -3049,8 +3019,7 @@ public class SaveManager
 	/// <returns></returns>
 	public DateTime GetPVEIssueNumTime ()
 	{
-        string _key = "PVEIssueNumTime";
-		return Convert.ToDateTime (PlayerPrefs.GetString (_key, new DateTime(1970,1,1).ToString ()));
+		return Convert.ToDateTime (PlayerPrefs.GetString ("PVEIssueNumTime", new DateTime(1970,1,1).ToString ()));
 	}
 	
 	/// <summary>
@@ -3442,15 +3411,14 @@ public class SaveManager
 	/// </summary>
 	public int GetPVPParticipationNum()
     {
-        int _savetime = ObscuredPrefs.GetInt("PVPParticipationNum");
-        return (_savetime);
+        return ObscuredPrefs.GetInt("PVPParticipationNum");
     }
 
     public void SavePVPParticipationNum()
     {
-        ObscuredInt _savetime = GetPVPParticipationNum();
-        _savetime += 1;
-        ObscuredPrefs.SetInt("PVPParticipationNum", _savetime);
+        ObscuredInt _num = GetPVPParticipationNum();
+        _num += 1;
+        ObscuredPrefs.SetInt("PVPParticipationNum", _num);
     }
 
     #endregion
@@ -3459,13 +3427,12 @@ public class SaveManager
 
     public int GetDanReward(int phase)
     {
-        int Gem = ObscuredPrefs.GetInt(string.Format("DanReward{0}", phase));
-        return Gem;
+        return ObscuredPrefs.GetInt(string.Format("DanReward{0}", phase));
     }
 
-    public void SaveDanReward(int phase,int Debris)
+    public void SaveDanReward(int phase,int reward)
     {
-        ObscuredPrefs.SetInt(string.Format("DanReward{0}", phase),Debris);
+        ObscuredPrefs.SetInt(string.Format("DanReward{0}", phase),reward);
     }
 
     #endregion
@@ -3477,8 +3444,7 @@ public class SaveManager
     /// <returns></returns>
     public ObscuredBool GetDebrisLocalize()
     {
-        ObscuredBool _local = ObscuredPrefs.GetBool("DebrisLocalize");
-        return _local;
+        return ObscuredPrefs.GetBool("DebrisLocalize");
     }
 
     /// <summary>
@@ -3496,8 +3462,7 @@ public class SaveManager
     /// <returns></returns>
     public ObscuredInt GetDebris(ObscuredInt weaponid)
     {
-        ObscuredInt _total = ObscuredPrefs.GetInt(string.Format("LocalizeWeaponDebris{0}", (int)weaponid));
-        return _total;
+        return ObscuredPrefs.GetInt(string.Format("LocalizeWeaponDebris{0}", (int)weaponid));
     }
 
     /// <summary>
@@ -3591,14 +3556,14 @@ public class SaveManager
     /// <returns></returns>
     public DateTime GetTurnActCurDay()
     {
-        string _key = ObscuredPrefs.GetString("TurnActCurDay");
-        if (string.IsNullOrEmpty(_key))
+        string _value = ObscuredPrefs.GetString("TurnActCurDay");
+        if (string.IsNullOrEmpty(_value))
         {
             // A missing value becomes DateTime.MinValue, formatted and parsed back with the same
             // culture.
-            _key = DateTime.MinValue.ToString();
+            _value = DateTime.MinValue.ToString();
         }
-        DateTime _savetime = Convert.ToDateTime(_key);
+        DateTime _savetime = Convert.ToDateTime(_value);
         Debugger.Log("TurnActCurDay" + _savetime);
         return _savetime;
     }
@@ -3729,14 +3694,12 @@ public class SaveManager
 
     public ObscuredInt loadTurnChange()
     {
-        ObscuredInt _isSign = ObscuredPrefs.GetInt("_TurnChange");
-        return _isSign;
+        return ObscuredPrefs.GetInt("_TurnChange");
     }
 
     public ObscuredInt GetSignInSystem()
     {
-        ObscuredInt _isSign = ObscuredPrefs.GetInt("SignInSystem");
-        return _isSign;
+        return ObscuredPrefs.GetInt("SignInSystem");
     }
 
     public void SaveSignInSystem(ObscuredInt stage)
@@ -3766,8 +3729,7 @@ public class SaveManager
 
     public ObscuredBool loadWeaponExplosionHint()
     {
-        ObscuredBool _hint = ObscuredPrefs.GetBool("_hintWE");
-        return _hint;
+        return ObscuredPrefs.GetBool("_hintWE");
     }
     #endregion
 
