@@ -193,8 +193,7 @@ public class BattleUIManager : MonoBehaviour {
             m_highestScoreT.text = SaveManager.Instance.GetMaxScrollLevelScore("maxInfinite").ToString();
             RectTransform scoreT = InitUI("battleui/endlessui/ScoreDes");
             scoreT.anchoredPosition3D = new Vector3(1016f, -138.5f, -1f);
-            Text tf = scoreT.transform.Find("Score").GetComponent<Text>();
-            m_scoreT = tf;
+            m_scoreT = scoreT.transform.Find("Score").GetComponent<Text>();
 
             RectTransform waveDescT = InitUI("battleui/endlessui/waveDes");
             waveDescT.anchoredPosition3D = new Vector3(0f, -76f, -1f);
@@ -467,28 +466,28 @@ public class BattleUIManager : MonoBehaviour {
         effect.transform.localRotation = Quaternion.identity;
 
         rtf.anchoredPosition3D = new Vector3(0, 100, 0);
-        var t2 = rtf.Find("nextLevelT").GetComponent<Text>();
+        var nextLevelT = rtf.Find("nextLevelT").GetComponent<Text>();
         // The shown number is the count plus one, so a count of 4 displays "5". The same string is
         // copied to the wave label below.
-        t2.text = ((int)GlobalLevelData.Instance.GetScrollLevelCount() + 1).ToString();
+        nextLevelT.text = ((int)GlobalLevelData.Instance.GetScrollLevelCount() + 1).ToString();
         DOTween.Sequence()
         .Append(
-            t2.DOText(t2.text, 0)
+            nextLevelT.DOText(nextLevelT.text, 0)
             ).Append(
-            t2.DOText(t2.text, 2.9f));
+            nextLevelT.DOText(nextLevelT.text, 2.9f));
         // Fading from 1 to 1 keeps the text visible and acts as a 3 second delay. When it
         // completes, START_BORN is sent, so the next wave begins only after this banner is
         // removed.
         DOTween.Sequence()
-        .Append(t2.DOFade(1f, 0))
-        .Append(t2.DOFade(1f, 3f))
+        .Append(nextLevelT.DOFade(1f, 0))
+        .Append(nextLevelT.DOFade(1f, 3f))
         .OnComplete(() => {
             vp_GlobalEvent.Send(EventName.START_BORN);
             Destroy(rtf.gameObject);
         });
         if (m_waveDesT)
         {
-            m_waveDesT.text = t2.text;
+            m_waveDesT.text = nextLevelT.text;
         }
 
     }
@@ -539,7 +538,7 @@ public class BattleUIManager : MonoBehaviour {
         TimerUtil.In(3, Disapear, go);
 
     }
-    void ShowScore(EnemyModel m_model,int head,int score){
+    void ShowScore(EnemyModel model,int head,int score){
         	      
     	GameObject go = ResoucesLoading.Instance.Instantiate(ResoucesLoading.ENEMY_SCORE, Vector3.zero, Quaternion.identity);
 		go.transform.SetParent(m_joyRoot);
@@ -549,7 +548,7 @@ public class BattleUIManager : MonoBehaviour {
         Text t=go.transform.Find("Score").GetComponent<Text>();
         // Boss kills take precedence over headshots (head == 1). Any other kill uses the
         // combo-kill text.
-        if (m_model.IsBoss())
+        if (model.IsBoss())
         {
             t.text = string.Format("消灭BOSS积分 +{0}", score);
         }
@@ -597,7 +596,7 @@ public class BattleUIManager : MonoBehaviour {
 	public void ChangeWeapon()
 	{
 		m_changeWeapon.SetImageProgress(0);
-		m_changeWeapon.SetBulletNum((int)m_AddBulletButton.getCurrentBullet(),0);
+		m_changeWeapon.SetBulletNum(m_AddBulletButton.getCurrentBullet(),0);
 	}
 
 	public void Fire()
@@ -605,7 +604,7 @@ public class BattleUIManager : MonoBehaviour {
 		if(m_AddBulletButton)
 		{
 			// Only m_AddBulletButton is checked here; m_changeWeapon is used without a check.
-			m_changeWeapon.Fire((int)m_AddBulletButton.getCurrentBullet());
+			m_changeWeapon.Fire(m_AddBulletButton.getCurrentBullet());
 
 		}  
     }
@@ -733,7 +732,7 @@ public class BattleUIManager : MonoBehaviour {
         if (m_showTips == null)
         {
             GameObject go = Resources.Load("battleui/Tips") as GameObject;
-            go = Instantiate(go) as GameObject;
+            go = Instantiate(go);
             go.transform.SetParent(this.m_joyRoot);
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = Vector3.zero;
@@ -752,7 +751,7 @@ public class BattleUIManager : MonoBehaviour {
         if(m_showTips == null)
         {
             GameObject go = Resources.Load("battleui/Tips") as GameObject;
-            go = Instantiate(go) as GameObject;
+            go = Instantiate(go);
             go.transform.SetParent(this.m_joyRoot);
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = Vector3.zero;
@@ -768,7 +767,7 @@ public class BattleUIManager : MonoBehaviour {
     //生成危险区域预警ui
     public void CreateWarnningGround()
     {
-        GameObject rtf = ResoucesLoading.Instance.Instantiate(ResoucesLoading.SKILL_WARNNING, Vector3.zero, Quaternion.identity);
+        ResoucesLoading.Instance.Instantiate(ResoucesLoading.SKILL_WARNNING, Vector3.zero, Quaternion.identity);
     }
 
     public void CreateCollectUI()
@@ -780,7 +779,7 @@ public class BattleUIManager : MonoBehaviour {
             if (SaveManager.Instance.ModeGroup[1].GetlevelIsUnlock(10))
             {
                 GameObject go = Resources.Load("battleui/CollectPanel") as GameObject;
-                go = Instantiate(go) as GameObject;
+                go = Instantiate(go);
                 go.transform.SetParent(m_joyRoot);
                 go.transform.localScale = Vector3.one;
                 go.transform.localPosition = new Vector3(-378f, 58f, 0);
@@ -813,7 +812,7 @@ public class BattleUIManager : MonoBehaviour {
     private void CreateCatDogScorePanel()
     {
         GameObject go = Resources.Load("battleui/CatDogScorePanel") as GameObject;
-        go = Instantiate(go) as GameObject;
+        go = Instantiate(go);
         go.transform.SetParent(m_joyRoot);
         go.transform.localScale = Vector3.one;
         var itemTrf = (RectTransform)go.transform;

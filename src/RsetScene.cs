@@ -52,8 +52,8 @@ public class RsetScene : MonoBehaviour
 	{
 		// An energy value of -1 means the level costs nothing: the cost label is hidden and the
 		// image moves to the parent's origin. Otherwise a cost of 5 shows as "-5".
-		int intById = level.Instance().getIntById(GlobalLevelData.GetAdventrureLevelId(GlobalLevelData.Instance.levelNum), "energy");
-		if (intById == -1)
+		int energy = level.Instance().getIntById(GlobalLevelData.GetAdventrureLevelId(GlobalLevelData.Instance.levelNum), "energy");
+		if (energy == -1)
 		{
 			m_onceImage.transform.localPosition = Vector3.zero;
 			m_energyGo.gameObject.SetActive(false);
@@ -62,7 +62,7 @@ public class RsetScene : MonoBehaviour
 		{
 			// m_needEnergyText is set in Awake only when "Energy" exists, which the caller has
 			// already checked.
-			m_needEnergyText.text = $"-{intById}";
+			m_needEnergyText.text = $"-{energy}";
 		}
 	}
 
@@ -74,14 +74,6 @@ public class RsetScene : MonoBehaviour
 		isPass = false;
 		DataReportManager.instance.levelRecord(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 3);
 		GameStatistics.ResetData();
-		// num is worked out from the story level's energy, with -1 mapped to 0, but it is never
-		// used after this.
-		int num = 0;
-		if ((bool)GlobalLevelData.Instance.IsStory())
-		{
-			num = level.Instance().getIntById(GlobalLevelData.GetAdventrureLevelId(GlobalLevelData.Instance.levelNum), "energy");
-			num = ((num == -1) ? 0 : num);
-		}
 		// The current mode is set again so the loading scene rebuilds the same kind of battle.
 		GlobalLevelData.Instance.SetModeType(GlobalLevelData.Instance.CurModeType);
 		Application.LoadLevel("loading");
@@ -111,7 +103,7 @@ public class RsetScene : MonoBehaviour
 			DataReportManager.instance.levelRecordPve(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 1);
 			break;
 		default:
-			if ((bool)GlobalLevelData.Instance.IsGolden())
+			if (GlobalLevelData.Instance.IsGolden())
 			{
 				DataReportManager.instance.levelRecordGolden(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 1);
 			}
@@ -142,7 +134,7 @@ public class RsetScene : MonoBehaviour
 			DataReportManager.instance.levelRecordPve(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			break;
 		default:
-			if ((bool)GlobalLevelData.Instance.IsGolden())
+			if (GlobalLevelData.Instance.IsGolden())
 			{
 				DataReportManager.instance.levelRecordGolden(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			}
@@ -176,7 +168,7 @@ public class RsetScene : MonoBehaviour
 			DataReportManager.instance.levelRecordPve(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 9);
 			break;
 		default:
-			if ((bool)GlobalLevelData.Instance.IsGolden())
+			if (GlobalLevelData.Instance.IsGolden())
 			{
 				DataReportManager.instance.levelRecordGolden(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 9);
 			}
@@ -195,35 +187,35 @@ public class RsetScene : MonoBehaviour
 		isPass = false;
 		AudioMusicManager.isPause = false;
 		AudioMusicManager.RecoverAllEffect();
-		if ((bool)GlobalLevelData.Instance.IsStory())
+		if (GlobalLevelData.Instance.IsStory())
 		{
 			DataReportManager.instance.levelRecord(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			ReturnMainMenu();
 		}
-		else if ((bool)GlobalLevelData.Instance.IsInfinite())
+		else if (GlobalLevelData.Instance.IsInfinite())
 		{
 			DataReportManager.instance.levelRecordInfinite(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			PauseGameManager.Instance().ResumeGame();
 			vp_GlobalEvent.Send(EventName.ENDLESS_BOARD);
 		}
-		else if ((bool)GlobalLevelData.Instance.IsGolden())
+		else if (GlobalLevelData.Instance.IsGolden())
 		{
 			DataReportManager.instance.levelRecordGolden(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			PauseGameManager.Instance().ResumeGame();
 			vp_GlobalEvent.Send(EventName.GOLDEN_BOARD);
 		}
-		else if ((bool)GlobalLevelData.Instance.IsBase())
+		else if (GlobalLevelData.Instance.IsBase())
 		{
 			DataReportManager.instance.BaseLevel(DataReportManager.EN_LEVELFAIL.FAIL_EXIT, BaseData.Instance.AttackerInfo.m_combatPower, BaseData.Instance.DefenderInfo.m_combatPower, (int)BaseData.Instance.BattleType);
 			vp_GlobalEvent.Send(EventName.END_PVP_BOARD);
 		}
-		else if ((bool)GlobalLevelData.Instance.IsPve())
+		else if (GlobalLevelData.Instance.IsPve())
 		{
 			DataReportManager.instance.levelRecordPve(GlobalLevelData.Instance.GetCurrentSelectLevelName(), 2);
 			PauseGameManager.Instance().ResumeGame();
 			ReturnMainMenu();
 		}
-		else if ((bool)GlobalLevelData.Instance.IsPvp())
+		else if (GlobalLevelData.Instance.IsPvp())
 		{
 			GameModeManager.Instance.GameEnd();
 			vp_GlobalEvent<ObscuredBool, ObscuredInt>.Send(EventName.PVP_OVER, false, 1);
@@ -269,7 +261,7 @@ public class RsetScene : MonoBehaviour
 	/// </summary>
 	private void GuideFinish()
 	{
-		if ((bool)GlobalLevelData.Instance.IsStory())
+		if (GlobalLevelData.Instance.IsStory())
 		{
 			EnterChoose.m_isBattle = true;
 			GuideSystem.Instance().GuideLevelPass(isPass);

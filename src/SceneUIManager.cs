@@ -35,35 +35,35 @@ public class SceneUIManager : MonoBehaviour
 		m_leftDirection = base.transform.Find("leftDirection");
 		m_rightDirection = base.transform.Find("rightDirection");
 		m_wpChange = base.transform.Find("wp_change/wp_change_button");
-		// A level status below 2 counts as not yet cleared. Each tutorial level unlocks its
+		// A level status below complete counts as not yet cleared. Each tutorial level unlocks its
 		// controls: level 1 the joystick, reload, fire and crouch; level 2 the turn buttons; 3
 		// grenade; 6 weapon switch; 7 RPG; 8 healing.
-		if (SaveManager.Instance.loadLevelStatusForLevel(1) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(1) < (int)LevelStatus.complete)
 		{
 			m_joystick.GetComponent<Joystick>().SetButtonStatus(false);
 			m_addBulletButton.GetComponent<AddBulletButtonPress>().SetButtonStatus(false);
 			m_fireButton.gameObject.GetComponent<FireButtonPress>().SetButtonStatus(false);
 			m_crouchButton.gameObject.GetComponent<CrouchButtonPress>().SetButtonStatus(false);
 		}
-		if (SaveManager.Instance.loadLevelStatusForLevel(2) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(2) < (int)LevelStatus.complete)
 		{
 			m_leftDirection.GetComponent<LeftDirectionButtonPress>().SetButtonStatus(false);
 			m_rightDirection.GetComponent<RightDirectionButtonPress>().SetButtonStatus(false);
 		}
-		if (SaveManager.Instance.loadLevelStatusForLevel(3) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(3) < (int)LevelStatus.complete)
 		{
 			m_itemGrenade.GetComponent<ThrowGrenades>().SetButtonStatus(false);
 		}
-		if (SaveManager.Instance.loadLevelStatusForLevel(6) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(6) < (int)LevelStatus.complete)
 		{
 			m_wpChange.GetComponent<ChangeWeapon>().SetButtonStatus(false);
 		}
-		if (SaveManager.Instance.loadLevelStatusForLevel(7) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(7) < (int)LevelStatus.complete)
 		{
 			// item_1 uses ThrowGrenades too, so the RPG shares the grenade button logic.
 			m_itemRpg.GetComponent<ThrowGrenades>().SetButtonStatus(false);
 		}
-		if (SaveManager.Instance.loadLevelStatusForLevel(8) < 2)
+		if (SaveManager.Instance.loadLevelStatusForLevel(8) < (int)LevelStatus.complete)
 		{
 			m_itemAddHp.GetComponent<AddHpButton>().SetButtonStatus(false);
 		}
