@@ -83,12 +83,12 @@ public class FirstCommonCardPannel : MonoBehaviour
     }
     private void mEveryDayAward()
     {
-        int temp = m_monthCardEveryDayAwardList.Count - m_FCprizeItemList.Count;
-        if (temp > 0)
+        int needInstantiateCount = m_monthCardEveryDayAwardList.Count - m_FCprizeItemList.Count;
+        if (needInstantiateCount > 0)
         {
-            for (int i = 0; i < temp; i++)
+            for (int i = 0; i < needInstantiateCount; i++)
             {
-                GameObject prizeItem = Instantiate(m_fCPrizeItem) as GameObject;
+                GameObject prizeItem = Instantiate(m_fCPrizeItem);
                 prizeItem.transform.SetParent(m_fCGrid.transform);
                 prizeItem.SetActive(true);
                 prizeItem.transform.localPosition = Vector3.zero;

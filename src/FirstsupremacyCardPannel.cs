@@ -85,12 +85,12 @@ public class FirstsupremacyCardPannel : MonoBehaviour
     }
     private void mEveryDayAward()
     {
-        int temp = m_monthCardEveryDayAwardList.Count - m_FSprizeItemList.Count;
-        if (temp > 0)
+        int needInstantiateCount = m_monthCardEveryDayAwardList.Count - m_FSprizeItemList.Count;
+        if (needInstantiateCount > 0)
         {
-            for (int i = 0; i < temp; i++)
+            for (int i = 0; i < needInstantiateCount; i++)
             {
-                GameObject prizeItem = Instantiate(m_fSPrizeItem) as GameObject;
+                GameObject prizeItem = Instantiate(m_fSPrizeItem);
                 prizeItem.transform.SetParent(m_fSGrid.transform);
                 prizeItem.SetActive(true);
                 prizeItem.transform.localPosition = Vector3.zero;

@@ -186,7 +186,7 @@ public class MonthCardMag : PopGiftManager
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
-        m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
+        m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_name1");
         // The order of the list is the slot order: item 1 first, then item 2. The panel matches
         // prize items to the list by index.
         m_FCMonthCardObjectList.Add(m_monthFirstCEveryCardStruct);
@@ -242,7 +242,7 @@ public class MonthCardMag : PopGiftManager
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstCEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
-        m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
+        m_monthFirstCEveryCardStruct.monthObjectName = month_card.Instance().getById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_name1");
         m_FCMonthCardObjectList.Add(m_monthFirstCEveryCardStruct);
 
         m_monthFirstCEveryCardStruct = new MonthCard();
@@ -319,7 +319,7 @@ public class MonthCardMag : PopGiftManager
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectType = (EN_ObjectType)month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_type1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectId = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_id1");
         m_monthFirstSEveryCardStruct.monthObjectInfo.objectNum = month_card.Instance().getIntById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_num1");
-        m_monthFirstSEveryCardStruct.monthObjectName = month_card.Instance().getById(1.ToString(), "items_name1");
+        m_monthFirstSEveryCardStruct.monthObjectName = month_card.Instance().getById(((int)EN_MonthCardType.EN_COMMONCMCC).ToString(), "items_name1");
         m_FSMonthCardObjectList.Add(m_monthFirstSEveryCardStruct);
 
         m_monthFirstSEveryCardStruct = new MonthCard();

@@ -119,7 +119,7 @@ public class OwnCommonCardPannel : MonoBehaviour
         {
             for (int i = 0; i < needInstantiateCount; i++)
             {
-                GameObject itemObj = Instantiate(m_oCPrizeItem) as GameObject;
+                GameObject itemObj = Instantiate(m_oCPrizeItem);
                 itemObj.transform.SetParent(m_oCGrid.transform);
                 itemObj.SetActive(true);
                 // Position and scale are reset after SetParent, because by default SetParent keeps
@@ -180,11 +180,11 @@ public class OwnCommonCardPannel : MonoBehaviour
     }
 
     //设置领取按钮状态
-    void setGetAwardBtnState(bool isShow)
+    void setGetAwardBtnState(bool claimed)
     {
         // The two buttons are always set to opposite states, so exactly one of them is visible.
-        m_oCGetAwardBB.gameObject.SetActive(!isShow);
-        m_oCGetAward_grayBB.gameObject.SetActive(isShow);
+        m_oCGetAwardBB.gameObject.SetActive(!claimed);
+        m_oCGetAward_grayBB.gameObject.SetActive(claimed);
     }
 
 }

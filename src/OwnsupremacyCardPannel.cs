@@ -58,7 +58,7 @@ public class OwnsupremacyCardPannel : MonoBehaviour
     {
         for (int i = m_OSprizeItemList.Count; i < m_monthCardEveryDayAwardList.Count; i++)
         {
-            GameObject itemObj = Instantiate(m_oSPrizeItem) as GameObject;
+            GameObject itemObj = Instantiate(m_oSPrizeItem);
             itemObj.transform.SetParent(m_oSGrid.transform);
             itemObj.SetActive(true);
             itemObj.transform.localPosition = Vector3.zero;
@@ -94,9 +94,9 @@ public class OwnsupremacyCardPannel : MonoBehaviour
     }
 
     //设置领取按钮状态
-    void setGetAwardBtnState(bool isShow)
+    void setGetAwardBtnState(bool claimed)
     {
-        m_oSGetAwardBB.gameObject.SetActive(!isShow);
-        m_oSGetAward_grayBB.gameObject.SetActive(isShow);
+        m_oSGetAwardBB.gameObject.SetActive(!claimed);
+        m_oSGetAward_grayBB.gameObject.SetActive(claimed);
     }
 }

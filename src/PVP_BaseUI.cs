@@ -67,15 +67,15 @@ public class PVP_BaseUI : MonoBehaviour
         // The rule table stores line breaks as "&", so "a&b" is shown on two lines.
         m_noticeText.text = pvp_rule.Instance().get(0, "Little_des").Replace("&", "\n");
         BaseManager.Instance.PlunderNumber = m_data.player.rob_max;
-        int tmp0 = m_data.player.honor_max;
-        int tmp1 = m_data.player.point_honor_max;
+        int honor = m_data.player.honor_max;
+        int honorLimit = m_data.player.point_honor_max;
         // The honour count is capped at the limit for display: an honour_max of 130 with a limit
         // of 100 is shown as "100/100".
-        if (tmp0 >= tmp1)
+        if (honor >= honorLimit)
         {
-            tmp0 = tmp1;
+            honor = honorLimit;
         }
-        m_honorText.text = string.Format("{0}/{1}", tmp0, tmp1);
+        m_honorText.text = string.Format("{0}/{1}", honor, honorLimit);
         // RefreshDivision reads m_score, so it has to run after m_score is set above.
         RefreshDivision();//刷新段位
 
@@ -149,7 +149,7 @@ public class PVP_BaseUI : MonoBehaviour
     {
         m_changeNameButton.onClick.AddListener(ChangeName); // 修改名称
         m_awardButton.onClick.AddListener(GotoAward);   // 荣誉奖励
-        m_shopButton.onClick.AddListener(GetPlayerInfo);    // 兑换商店
+        m_shopButton.onClick.AddListener(GotoShop);    // 兑换商店
         m_confirmButton.onClick.AddListener(GotoConfirm);   // 进入关卡
         m_refreshButton.onClick.AddListener(GetRanksInfo);   // 刷新排名信息
         m_connectButton.onClick.AddListener(GetRanksInfo);
@@ -202,7 +202,7 @@ public class PVP_BaseUI : MonoBehaviour
         m_honorReward.gameObject.SetActive(true);
     }
     // 兑换商店
-    private void GetPlayerInfo()
+    private void GotoShop()
     {
         MainFunc.GotoNewShop(2);
     }
@@ -290,8 +290,7 @@ public class PVP_BaseUI : MonoBehaviour
 
     private void OnEnterLevel(uint _cmd, byte[] _content)
     {
-        bool flag = PVP_PublicMethod.EnterLevel(_cmd, _content);
-        if (!flag)
+        if (!PVP_PublicMethod.EnterLevel(_cmd, _content))
         {
             // A failed enter or revenge response hides the leaderboard and shows the error panel
             // and the reconnect button, the same state as a failed rank fetch.
@@ -303,8 +302,7 @@ public class PVP_BaseUI : MonoBehaviour
 
     private void OnRevenge(uint _cmd, byte[] _content)
     {
-        bool flag = PVP_PublicMethod.Revenge(_cmd, _content);
-        if (!flag)
+        if (!PVP_PublicMethod.Revenge(_cmd, _content))
         {
             m_rankGrid.gameObject.SetActive(false);
             m_netError.SetActive(true);
@@ -379,7 +377,7 @@ public class PVP_BaseUI : MonoBehaviour
         }
         for (int i = 0; i < tmpMax; i++)
         {
-            GameObject tmpGo = Instantiate(RankItem) as GameObject;
+            GameObject tmpGo = Instantiate(RankItem);
             // The item is re-parented and its local transform reset, so it lands at the grid's
             // origin with unit scale before the layout group positions it.
             tmpGo.transform.SetParent(m_rankGrid.transform);
@@ -400,9 +398,9 @@ public class PVP_BaseUI : MonoBehaviour
         PvpNetManager.Instance.NetGetGunGebris(OnWeaponComposition);
     }
 
-    private void OnWeaponComposition(GlobalData.NetStatus netStre)
+    private void OnWeaponComposition(GlobalData.NetStatus netStatus)
     {
-        switch (netStre)
+        switch (netStatus)
         {
             case GlobalData.NetStatus.Succeed:
                 PvpManager.m_uiType = PvpManager.Pvp_UiType.PVP_base_UI;
@@ -416,7 +414,7 @@ public class PVP_BaseUI : MonoBehaviour
             default:
                 // Any status other than Succeed goes to the network error popup with its numeric
                 // code, and the red dot is left as it was.
-                PopUiManager.GetInstance().ShowNetError((int)netStre);
+                PopUiManager.GetInstance().ShowNetError((int)netStatus);
                 break;
         }
     }

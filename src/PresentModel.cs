@@ -166,8 +166,7 @@ public class PresentModel : MonoBehaviour
         // This expects the prefab at Resources/common/PresentModel with this component at its
         // root. Awake then runs during Instantiate, before ShowUI.
         GameObject resObj = Instantiate(Resources.Load("common/PresentModel")) as GameObject;
-        PresentModel resModel = resObj.GetComponent<PresentModel>();
-        return resModel;
+        return resObj.GetComponent<PresentModel>();
     }
     /// <summary>
     /// 根据弹窗信息，获取弹窗页面
@@ -423,35 +422,35 @@ public class PresentModel : MonoBehaviour
         {
             case BuyManager.EN_KindType.e_GunExchange:
                 {
-                    List<int> stars = new List<int>();
+                    List<BuyManager.EN_KindType> kinds = new List<BuyManager.EN_KindType>();
                     // Each weapon slot 0, 1 and 2 adds one candidate only when the slot holds a
                     // gun of at most 6 stars and GetSameGun for the paired id returns 0 or less.
                     // Index 2 is read, so m_weaponData must hold at least three entries.
                     if (PlayerDataManager.GetInstance().m_weaponData[0].gunData != null
-                        && (int)PlayerDataManager.GetInstance().m_weaponData[0].gunData.WeaponStar <= 6
+                        && PlayerDataManager.GetInstance().m_weaponData[0].gunData.WeaponStar <= 6
                         && GunDataManager.Instance.GetSameGun(1106) <= 0)
                     {
-                        stars.Add(112);
+                        kinds.Add(BuyManager.EN_KindType.e_GunExchangeSlot1);
                     }
                     if (PlayerDataManager.GetInstance().m_weaponData[1].gunData != null
-                        && (int)PlayerDataManager.GetInstance().m_weaponData[1].gunData.WeaponStar <= 6
+                        && PlayerDataManager.GetInstance().m_weaponData[1].gunData.WeaponStar <= 6
                         && GunDataManager.Instance.GetSameGun(1208) <= 0)
                     {
-                        stars.Add(113);
+                        kinds.Add(BuyManager.EN_KindType.e_GunExchangeSlot2);
                     }
                     if (PlayerDataManager.GetInstance().m_weaponData[2].gunData != null
-                        && (int)PlayerDataManager.GetInstance().m_weaponData[2].gunData.WeaponStar <= 6
+                        && PlayerDataManager.GetInstance().m_weaponData[2].gunData.WeaponStar <= 6
                         && GunDataManager.Instance.GetSameGun(1307) <= 0)
                     {
-                        stars.Add(114);
+                        kinds.Add(BuyManager.EN_KindType.e_GunExchangeSlot3);
                     }
-                    if (stars.Count > 0)
+                    if (kinds.Count > 0)
                     {
                         // The int overload of Random.Range excludes the upper bound, so the index
-                        // always falls inside the list. With two candidates, 112 and 114, it
+                        // always falls inside the list. With two candidates, slots 1 and 3, it
                         // yields 0 or 1.
-                        int index = UnityEngine.Random.Range(0, stars.Count);
-                        info = BuyManager.GetInstance().GetKindsById((BuyManager.EN_KindType)stars[index]);
+                        int index = UnityEngine.Random.Range(0, kinds.Count);
+                        info = BuyManager.GetInstance().GetKindsById(kinds[index]);
                         tempKind = BuyManager.GetInstance().GetOppsiteID(info.kindId);
                         tempOp = BuyManager.GetInstance().GetKindsById(tempKind);
                         info.goodPrice = tempOp.goodPrice;
