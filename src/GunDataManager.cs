@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 /// <summary>The guns the player owns, from the save's gun records.</summary>
 public class GunDataManager
 {
@@ -13,7 +11,6 @@ public class GunDataManager
 	/// <summary>How many guns of this weapon the player owns.</summary>
 	public int GetSameGun(int weaponId)
 	{
-		List<GunData> guns = SaveManager.Instance.LoadGunData();
-		return guns.FindAll(g => g.WeaponID == weaponId).Count;
+		return SaveManager.Instance.LoadGunData().FindAll(g => g.WeaponID == weaponId).Count;
 	}
 }

@@ -65,7 +65,7 @@ public class PlayerDataManager
 		SaveManager.Instance.SavePlayerInfo(info);
 	}
 
-	/// <summary>Whether the player is in a battle; the code that starts a battle is not in this project, so only BattleOver sets it (to false).</summary>
+	/// <summary>Whether the player is in a battle; BattleOver clears it.</summary>
 	public bool m_isInBattle;
 
 	/// <summary>The battle is left: the player is no longer in it.</summary>

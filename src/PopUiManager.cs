@@ -64,9 +64,9 @@ public class PopUiManager
 		Open("FailDredgeMonth").GetComponent<FailDredgeMonth>().mReset(message);
 	}
 
-	// The flag and the number that the callers pass along with a pop-up type have no part in this
-	// build (the pop-ups here are plain layouts on top of the screen, offering no gift); they are
-	// accepted as the callers pass them.
+	// The flag and the number that the callers pass along with a pop-up type are not used (the
+	// pop-ups are plain layouts on top of the screen, offering no gift); they are accepted as the
+	// callers pass them.
 
 	/// <summary>Opens a pop-up with the text its layout holds.</summary>
 	public void ShowPopUI(EN_PopType type, bool flag)
@@ -94,8 +94,7 @@ public class PopUiManager
 	/// <summary>The diamond offer, shown when a price of cost diamonds could not be paid.</summary>
 	public void ShowDiamondGift(int cost)
 	{
-		GameObject go = Open("DiamondGift");
-		go.transform.Find("CostText").GetComponent<Text>().text = cost.ToString();
+		Open("DiamondGift").transform.Find("CostText").GetComponent<Text>().text = cost.ToString();
 	}
 
 	/// <summary>The honour offer; what it sells is reported from source.</summary>
