@@ -56,8 +56,7 @@ public class MonthCardTests : GameTest
 	[Fact]
 	public void SubscribeCommon_SavesDate_GrantsDailyItems_OpensBothPopUps()
 	{
-		Transform board = OpenBoard();
-		Transform card = board.Find("FirstCommonCard");
+		Transform card = OpenBoard().Find("FirstCommonCard");
 		Assert.Equal("冲锋枪x1", Text(card, "FCImageText"));
 		Assert.Equal(new[] { "2x手雷", "1x医疗包" }, Cells(card.Find("FCGrid"), "NumText"));
 

@@ -130,7 +130,7 @@ public class PvpLobbyTests : GameTest
 		Assert.Equal(1003, BaseData.Instance.PvpDefenderInfo.uid);
 		Assert.Equal(1500, BaseData.Instance.AttackerInfo.m_combatPower);
 		Assert.Equal(1200, BaseData.Instance.DefenderInfo.m_combatPower);
-		Assert.Equal(1, (int)BaseData.Instance.BattleType);
+		Assert.Equal((int)pvp.BattleType.BattlePlunder, (int)BaseData.Instance.BattleType);
 		Assert.Equal(EN_MODETYPE.E_PvpAsyn, GlobalLevelData.Instance.CurModeType);
 		Assert.Equal("loading", Application.loadedLevelName);
 	}

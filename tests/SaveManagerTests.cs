@@ -28,20 +28,20 @@ public class SaveManagerTests : GameTest
 		Save.SetModeLevel(EN_MODETYPE.E_Pve, 2, 1);
 		Restart();
 		Save.LoadModeData();
-		Assert.Equal(2, (int)Save.loadLevelStatusForLevel(5));
+		Assert.Equal((int)LevelStatus.complete, (int)Save.loadLevelStatusForLevel(5));
 		Assert.Equal(1, (int)Save.loadLevelStatusForLevel(0));
 		Assert.Equal(3, Save.loadLevelStarForLevel(5));
 		Assert.Equal(1, Save.loadLevelBox()[4]);
 		Assert.Equal(3, Save.GetAllStarCount());
 		Assert.Equal((5, 5, 5), (Save.getGeneralMaxPassLevel(), Save.getGeneralMaxLevel(), Save.GetMaxLevel()));
-		Assert.Equal(1, Save.ModeGroup[3].LevelStates[1]);
+		Assert.Equal(1, Save.ModeGroup[(int)EN_MODETYPE.E_Pve].LevelStates[1]);
 	}
 
 	[Fact]
 	public void ModeDataCompatibleMovesAndSwapsTheSecondRange()
 	{
 		Save.LoadModeData();
-		ModeData story = Save.ModeGroup[1];
+		ModeData story = Save.ModeGroup[(int)EN_MODETYPE.E_Adventure];
 		story.LevelStates[40] = 2;
 		story.LevelStars[40] = 3;
 		story.LevelStates[21] = 1;
@@ -51,7 +51,7 @@ public class SaveManagerTests : GameTest
 		Save.ModeDataCompatible();
 		Restart();
 		Save.LoadModeData();
-		story = Save.ModeGroup[1];
+		story = Save.ModeGroup[(int)EN_MODETYPE.E_Adventure];
 		// 20 locked, 40 not: moved down. 21 and 41 both open: swapped. 42 locked: 22 left alone.
 		Assert.Equal(new[] { 2, 2, 2, 0, 1, 0 }, new[] { 20, 21, 22, 40, 41, 42 }.Select(i => story.LevelStates[i]));
 		Assert.Equal(new[] { 3, 1, 0, 0 }, new[] { 20, 21, 40, 41 }.Select(i => story.LevelStars[i]));
@@ -135,7 +135,7 @@ public class SaveManagerTests : GameTest
 		Save.SaveUnUploadOrder((uint)BuyManager.EN_KindType.e_SmallDiamond, 4);
 		Restart();
 		pvp.RMBSynPackgeReq order = Save.GetUnUploadOrder();
-		Assert.Equal((1u, 1u, 4u, (uint)EN_UnitType.UnitRMB), (order.packge_info.packge_ID, order.packge_info.packge_num, order.packge_info.cur_buy_num, order.packge_info.money_type));
+		Assert.Equal(((uint)BuyManager.EN_KindType.e_SmallDiamond, 1u, 4u, (uint)EN_UnitType.UnitRMB), (order.packge_info.packge_ID, order.packge_info.packge_num, order.packge_info.cur_buy_num, order.packge_info.money_type));
 		Assert.Equal((18u, 30u), (order.statistics_info.total_money, order.statistics_info.cur_money));
 		Assert.Equal((100f, 50f), ((float)Save.LoadCostDiamond(), (float)Save.LoadCostGold()));
 		Save.DeleteLocalOrder();
